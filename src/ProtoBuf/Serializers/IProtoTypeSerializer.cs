@@ -1,0 +1,18 @@
+using ProtoBuf.Meta;
+
+namespace ProtoBuf.Serializers
+{
+	internal interface IProtoTypeSerializer : IProtoSerializer
+	{
+		bool HasCallbacks(TypeModel.CallbackType callbackType);
+
+		/// <summary>
+		/// Reports whether CreateInstance can be used for this type.
+		/// </summary>
+		bool CanCreateInstance();
+
+		object CreateInstance(ProtoReader source);
+
+		void Callback(object value, TypeModel.CallbackType callbackType, SerializationContext context);
+	}
+}
