@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PeldeRia;
-using DG.Tweening;
 using UnityEngine;
 
 namespace BELRODEX

@@ -49,6 +49,11 @@ namespace BELRODEX
             if (hero != null)
             {
                 mPlayerMsgQueue = new PlayerEventQueue(hero);
+                mPlayerMsgQueue.AddEvent(PlayerEventType.PE_SelfPlayerOperate, OnSelfPlayerOperate);
+                mPlayerMsgQueue.AddEvent(PlayerEventType.PE_SelfAirplaneMoveBegin, OnSelfAirplaneMoveBegin);
+                mPlayerMsgQueue.AddEvent(PlayerEventType.PE_DiceEnd, OnDiceEnd);
+                mPlayerMsgQueue.AddEvent(PlayerEventType.PE_ChoicePlane, OnChoicePlane);
+                mPlayerMsgQueue.AddEvent(PlayerEventType.PE_SwitchButtonClick, OnSwitchButtonClick);
             }
         }
 

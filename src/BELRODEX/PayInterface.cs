@@ -1,6 +1,5 @@
 using UnityEngine;
 using Protocol;
-using LitJson;
 using PeldeRia;
 
 namespace BELRODEX
@@ -51,7 +50,7 @@ namespace BELRODEX
         {
             switch (varAction)
             {
-                case PeldeRia.UI.DialogAction.DA_Positive:
+                case PeldeRia.UI.DialogAction.OK:
                     PlayerManager.GetSingleton().pHero.NofityPlayerEvent(new PlayerEvent(PlayerEventType.PE_NotifyUserLogout));
                     WindowManager.GetSingleton().CloseAllDialogs();
                     

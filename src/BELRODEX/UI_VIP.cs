@@ -1,8 +1,6 @@
 using UnityEngine;
 using PeldeRia;
 
-using Assets.Script.Common;
-using Assets.scripts.framework.itemManager;
 using BELRODEX.UIController;
 
 namespace BELRODEX {

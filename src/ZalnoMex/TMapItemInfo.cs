@@ -1,8 +1,6 @@
 namespace ZalnoMex
 {
-using com.tencent.pandora;
 using tsf4g_tdr_csharp;
-using tsf4g_tdr_metalib;
 
 
 

@@ -1,9 +1,7 @@
 namespace ZalnoMex
 {
 using System;
-using com.tencent.pandora;
 using tsf4g_tdr_csharp;
-using tsf4g_tdr_metalib;
 
 
 /// <summary>

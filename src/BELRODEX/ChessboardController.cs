@@ -1,0 +1,66 @@
+using PeldeRia;
+using UnityEngine;
+
+namespace BELRODEX
+{
+    /// <summary>
+    /// The board's controller: the props lying on its grids and the effects put on them; the
+    /// planes are its children.
+    /// </summary>
+    public class ChessboardController : MonoBehaviour
+    {
+        public static ChessboardController Instance;
+
+        /// <summary>
+        /// Seconds an effect put on a grid lasts.
+        /// </summary>
+        public float EffectTime = 2f;
+
+        void Awake()
+        {
+            Instance = this;
+        }
+
+        void OnDestroy()
+        {
+            if (Instance == this)
+            {
+                Instance = null;
+            }
+        }
+
+        /// <summary>
+        /// The prop lying on the grid, or null.
+        /// </summary>
+        public PropsController GetProps(Grid grid)
+        {
+            if (grid == null || grid.mObj == null)
+            {
+                return null;
+            }
+            return grid.mObj.GetComponentInChildren<PropsController>();
+        }
+
+        /// <summary>
+        /// Puts the effect Effect/Scene/NAME on the grid, named after the colour it is for.
+        /// </summary>
+        public void PutPropsEffect(Grid grid, AirplaneColor color, string effectName)
+        {
+            if (grid == null || grid.mObj == null)
+            {
+                return;
+            }
+            GameObject prefab = Resources.Load("Effect/Scene/" + effectName, typeof(GameObject)) as GameObject;
+            if (prefab == null)
+            {
+                Helper.LogError("ChessboardController: no effect " + effectName);
+                return;
+            }
+            GameObject effect = Object.Instantiate(prefab) as GameObject;
+            effect.name = effectName + "_" + color;
+            effect.transform.parent = grid.mObj.transform;
+            effect.transform.localPosition = Vector3.zero;
+            Destroy(effect, EffectTime);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace PeldeRia
+{
+    public enum AirplaneColor
+    {
+        Red,
+        Yellow,
+        Blue,
+        Green,
+        Null
+    }
+}

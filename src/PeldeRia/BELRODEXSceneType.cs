@@ -1,0 +1,8 @@
+namespace PeldeRia
+{
+    public enum BELRODEXSceneType
+    {
+        LoginScene,
+        BattleScene
+    }
+}

@@ -1,0 +1,21 @@
+namespace PeldeRia
+{
+    /// <summary>
+    /// The match: the battle's models, the HUD, the board and the camera rig.
+    /// </summary>
+    public class BattleScene : GameScene
+    {
+        public override void OnEnter()
+        {
+            LoadView("UI/Battle/BattleUI");
+            LoadView("Scene/Battle/Chessboard");
+            LoadView("Scene/Battle/Camera");
+        }
+
+        public override void OnLeave()
+        {
+            base.OnLeave();
+            PlayerManager.GetSingleton().RemoveAllPlayer();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace PeldeRia
+{
+    public class PlayerData
+    {
+        public int seatId;
+        public int diamondNum;
+    }
+}

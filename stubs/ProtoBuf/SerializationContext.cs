@@ -1,0 +1,7 @@
+// Stand-in for protobuf-net's SerializationContext, named by IProtoTypeSerializer.Callback.
+namespace ProtoBuf
+{
+	public sealed class SerializationContext
+	{
+	}
+}
