@@ -91,6 +91,12 @@ public static class Program
     // What the lobby does with an opened window and the ARG of `open` (in varParam.mParam).
     private static void OnWindowOpened(GameObject varView, ResourceLoadParam varParam)
     {
+        // The membership window is told the player's membership type (ARG, none = 0).
+        BELRODEX.UI_VIP tempVip = varView.GetComponent<BELRODEX.UI_VIP>();
+        if (tempVip != null)
+        {
+            tempVip.Init(varParam.mParam == null ? 0 : int.Parse((string)varParam.mParam));
+        }
     }
 
     // Runs S seconds of frames.

@@ -21,7 +21,7 @@ namespace BELRODEX
         }
 
         public float ZoomSpeed = 8;        // share of the remaining FOV eased per second
-        public float MoveSpeed = 2;        // world units per centimeter dragged
+        public float MoveSpeed = 1;        // world units per centimeter dragged
 
         private Dictionary<string, GameCameraState> mStates = new Dictionary<string, GameCameraState>();
         private GameCameraState mCurrentState;

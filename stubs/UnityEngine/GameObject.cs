@@ -164,15 +164,18 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(name)) return null;
             if (name.IndexOf('/') >= 0)
             {
+                // "/A/B" starts at a root; "A/B" matches an A anywhere in the tree.
+                bool fromRoot = name[0] == '/';
                 string path = name.TrimStart('/');
                 int slash = path.IndexOf('/');
                 string first = slash < 0 ? path : path.Substring(0, slash);
                 foreach (GameObject root in Engine.Roots())
-                {
-                    if (root.name != first || !root.m_ActiveSelf) continue;
-                    Transform t = slash < 0 ? root.m_Transform : root.m_Transform.Find(path.Substring(slash + 1));
-                    if (t != null && t.m_GameObject.activeInHierarchy) return t.m_GameObject;
-                }
+                    foreach (GameObject g in fromRoot ? new List<GameObject> { root } : Engine.Subtree(root, true))
+                    {
+                        if (g.name != first || !g.activeInHierarchy) continue;
+                        Transform t = slash < 0 ? g.m_Transform : g.m_Transform.Find(path.Substring(slash + 1));
+                        if (t != null && t.m_GameObject.activeInHierarchy) return t.m_GameObject;
+                    }
                 return null;
             }
             foreach (GameObject root in Engine.Roots())

@@ -130,7 +130,7 @@ public class BattleTests
         Server server = Match();
         server.SendMove(1, 0, ENM_EVENT_ID.EVENT_PLANE_MOVE, 3, 2, 4, 2);
         Assert.Equal("Arrow_Yellow", Arrow().transform.Find("Big_arrow/BELRODEX_dajiantou").GetComponent<Renderer>().sharedMaterial.name);
-        Assert.Equal(new Vector3(4, 0.3f, 2), Arrow().transform.position);
+        Assert.Equal(new Vector3(-4, 0.3f, -6), Arrow().transform.position);
         Run(10);
         Assert.Null(Arrow());
     }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using BELRODEX;
+using GameServer;
 using PeldeRia;
 using UnityEngine;
 using ZalnoMex;
@@ -58,30 +59,16 @@ public class CharacterTests
         return GridManager.GetSingleton().GetModelGrid(AirplaneColor.Red, Pos(x, y), 0).mObj.transform.position;
     }
 
-    /// <summary>The battle scene with two players (red seat 0, yellow seat 1) of two planes each in their hangars.</summary>
-    static GameScene Battle()
+    /// <summary>The match through the server stand-in: red seat 0 and yellow seat 1, two planes each in their hangars.</summary>
+    static Server Battle()
     {
         Time.Reset();
         GTimer.Clear();
         new GameObject("Boot").AddComponent<BELRODEXMainService>();
-        BELRODEXMainService.GetSingleton().GotoScene(BELRODEXSceneType.BattleScene);
-        PlayerManager.GetSingleton().RemoveAllPlayer();
-        CNotifyStart start = new CNotifyStart();
-        start.nPlayerNum = 2;
-        for (int i = 0; i < 2; i++)
-        {
-            PlayerManager.GetSingleton().AddPlayer(new Player(new PlayerData { seatId = i }, i == 0 ? AirplaneColor.Red : AirplaneColor.Yellow));
-            start.astPlayerInfo[i].chSeatID = (sbyte)i;
-            start.astPlayerInfo[i].chPlaneNum = 2;
-            for (int k = 0; k < 2; k++)
-            {
-                start.astPlayerInfo[i].astPlaneInfo[k].chSeatID = (sbyte)i;
-                start.astPlayerInfo[i].astPlaneInfo[k].chPlaneID = (sbyte)k;
-                start.astPlayerInfo[i].astPlaneInfo[k].stPosInfo = Pos(15 * i + k, 0);
-            }
-        }
-        PlaneCharacterManager.GetSingleton().CreateCharacters(start);
-        return Game.GetCurrentScene();
+        Server server = new Server();
+        server.SendStart(0, 2, 2, 183, 0);
+        Time.Step(Frame);
+        return server;
     }
 
     static DoFlyData Fly(int seat, int plane, ENM_EVENT_ID type, params int[] path)
@@ -123,36 +110,54 @@ public class CharacterTests
         }
     }
 
-    // Job: a start notice's planes become characters on their grids, and a do-result's moves play as their
-    // behaviour queues; PlaneAnimaionEnd comes once, after the last queue of the result.
+    // Job: a start notice's planes become characters on their grids, and a do-result's move plays as the plane's
+    // behaviour queue; when it ends, PlaneAnimaionEnd hides the arrow.
     [Fact]
-    public void AStartAndAMoveShowThePlanesMovingThenTheAnimationEnd()
+    public void AStartAndAMoveShowThePlaneMovingThenTheArrowGoes()
     {
-        GameScene scene = Battle();
+        Server server = Battle();
+        BELRODEXCharacter plane = PlaneCharacterManager.GetSingleton().GetCharacter(0, 1);
+        Assert.Equal("Plane_0_1", plane.name);
+        Assert.Equal(GridPos(1, 0), plane.transform.position);
+        Assert.Equal("Plane_Red", plane.Body.GetComponent<Renderer>().sharedMaterial.name);
+        Assert.Equal(GridPos(16, 0), PlaneCharacterManager.GetSingleton().GetCharacter(1, 1).transform.position);
+
+        server.SendMove(0, 1, ENM_EVENT_ID.EVENT_PLANE_MOVE, 2, 2, 3, 2);
+        Run(0.2f);
+        Assert.True(SoundPlaying(RoleSoundEnum.Walk));
+        Assert.NotEqual(GridPos(1, 0), plane.transform.position);
+        Assert.NotEqual(GridPos(2, 2), plane.transform.position);
+        Assert.NotNull(GameObject.Find("Big_arrow(Clone)"));
+
+        Run(2f);
+        Assert.Equal(GridPos(3, 2), plane.transform.position);
+        Assert.False(SoundPlaying(RoleSoundEnum.Walk));
+        Assert.Null(GameObject.Find("Big_arrow(Clone)"));
+    }
+
+    [Fact]
+    public void AResultOfTwoPlanesEndsOnceAfterBothQueuesAndAHitPlaneFlashesHomeAfterTheHit()
+    {
+        Battle();
+        GameScene scene = Game.GetCurrentScene();
         BELRODEXCharacter walker = PlaneCharacterManager.GetSingleton().GetCharacter(0, 1);
         BELRODEXCharacter hit = PlaneCharacterManager.GetSingleton().GetCharacter(1, 0);
-        Assert.Equal("Plane_0_1", walker.name);
-        Assert.Equal(GridPos(1, 0), walker.transform.position);
-        Assert.Equal("Plane_Red", walker.Body.GetComponent<Renderer>().sharedMaterial.name);
-        Assert.Equal(GridPos(15, 0), hit.transform.position);
         hit.SetPosition(GridPos(3, 2));
         List<DoResultData> ends = new List<DoResultData>();
         scene.RegisterSceneEvent(SceneEventType.SE_Battle_Notify_PlaneAnimaionEnd, e => ends.Add(((SceneEventEx<DoResultData>)e).mParam));
         DoResultData result = Result(Fly(0, 1, ENM_EVENT_ID.EVENT_PLANE_MOVE, 2, 2, 3, 2), Fly(1, 0, ENM_EVENT_ID.EVENT_PLANE_CRASH, 15, 0));
 
         PlaneCharacterManager.GetSingleton().ShowPlaneMoves(result);
-        Run(0.2f);
-        Assert.Empty(ends);
-        Assert.True(SoundPlaying(RoleSoundEnum.Walk));
-        Assert.NotEqual(GridPos(1, 0), walker.transform.position);
-        Assert.NotEqual(GridPos(2, 2), walker.transform.position);
+        Run(0.3f);
         Assert.Equal(GridPos(3, 2), hit.transform.position);
+        Assert.Equal(RoleMotionType.RMT_BeAttack, hit.MotionCrossfader.CurrentMotion.Type);
+        Run(0.3f);
+        Assert.Equal(GridPos(15, 0), hit.transform.position);
+        Assert.Empty(ends);
 
-        Run(2f);
+        Run(1f);
         Assert.Equal(new[] { result }, ends);
         Assert.Equal(GridPos(3, 2), walker.transform.position);
-        Assert.Equal(GridPos(15, 0), hit.transform.position);
-        Assert.False(SoundPlaying(RoleSoundEnum.Walk));
     }
 
     [Fact]
@@ -189,7 +194,7 @@ public class CharacterTests
             PlaneCharacterManager.GetSingleton().BuildQueue(fly).Behaviours.Select(b => b.GetType()));
         PropsController disabled = null;
         props.PostDisable += c => disabled = c;
-        PlaneCharacterManager.GetSingleton().GetCharacter(1, 0).SetPosition(new Vector3(2, 0, 1));
+        PlaneCharacterManager.GetSingleton().GetCharacter(1, 0).SetPosition(grid.mObj.transform.position - new Vector3(0, 0, 1));
 
         PlaneCharacterManager.GetSingleton().ShowPlaneMoves(Result(fly));
         Run(2f);

@@ -5,9 +5,17 @@ using PeldeRia;
 using TSDK;
 using UnityEngine;
 
-public class WindowTests
+public class WindowTests : System.IDisposable
 {
     const float Frame = 1f / 30f;
+
+    // Other classes' tests find the sign-in and billing as they start: signed out, unpaid.
+    public void Dispose()
+    {
+        IApollo.Instance.GetAccountService().Logout();
+        ApolloPayService.Instance.Paid = false;
+        ApolloPayService.Instance.ClearPayEvent();
+    }
 
     static BELRODEXMainService Boot(ApolloPlatform platform = ApolloPlatform.None, bool paid = false)
     {
