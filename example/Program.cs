@@ -201,6 +201,6 @@ public static class Program
 
     private static string Num(float f)
     {
-        return Math.Round(f, 2).ToString(CultureInfo.InvariantCulture);
+        return (Math.Round(f, 2) + 0.0).ToString(CultureInfo.InvariantCulture);
     }
 }
