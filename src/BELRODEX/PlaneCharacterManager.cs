@@ -54,13 +54,13 @@ namespace BELRODEX
         /// <summary>
         /// The plane's character in its player's colour on the grid of its position, under the board.
         /// </summary>
-        public BELRODEXCharacter CreateCharacter(CreateCharacterParam varParam)
+        private void CreateCharacter(CreateCharacterParam varParam)
         {
             GameObject tempPrefab = Resources.Load(VIEW_KEY, typeof(GameObject)) as GameObject;
             if (tempPrefab == null)
             {
                 Helper.LogError("PlaneCharacterManager: no view " + VIEW_KEY);
-                return null;
+                return;
             }
             int tempSeat = varParam.mPlaneInfo.chSeatID;
             int tempPlane = varParam.mPlaneInfo.chPlaneID;
@@ -92,7 +92,6 @@ namespace BELRODEX
             tempCharacter.FaceToScreen();
             tempCharacter.Active(true, GameScene.LAYER.Player);
             mCharacters[tempSeat * 100 + tempPlane] = tempCharacter;
-            return tempCharacter;
         }
 
         /// <summary>

@@ -40,20 +40,19 @@ namespace PeldeRia
         }
 
         /// <summary>
-        /// Puts the view at varPath into the scene; a missing one is skipped (null).
+        /// Puts the view at varPath into the scene; a missing one is skipped.
         /// </summary>
-        protected GameObject LoadView(string varPath)
+        protected void LoadView(string varPath)
         {
             GameObject tempPrefab = Resources.Load(varPath, typeof(GameObject)) as GameObject;
             if (tempPrefab == null)
             {
                 Log.Warning("GameScene: no view " + varPath);
-                return null;
+                return;
             }
             GameObject tempObj = Object.Instantiate(tempPrefab) as GameObject;
             tempObj.name = tempPrefab.name;
             mObjects.Add(tempObj);
-            return tempObj;
         }
 
         public void RegisterSceneEvent(SceneEventType varType, SceneEventDelegate varHandler)

@@ -4,14 +4,6 @@ using UnityEngine;
 
 public static class FingerGestures
 {
-    public enum SwipeDirection
-    {
-        Right,
-        Left,
-        Up,
-        Down
-    }
-
     // Host API: two fingers spread by cm centimetres (negative: pinch in).
     public static void Pinch(float cm)
     {
@@ -24,14 +16,14 @@ public static class FingerGestures
     {
         Vector2 d = new Vector2(dx, dy);
         foreach (DragRecognizer r in Active<DragRecognizer>())
-            r.Raise("OnDrag", new DragGesture { DeltaMove = d, TotalMove = d, Position = d });
+            r.Raise("OnDrag", new DragGesture { DeltaMove = d });
     }
 
     // Host API: a swipe at velocity pixels per second.
-    public static void Swipe(float velocity, SwipeDirection direction = SwipeDirection.Right)
+    public static void Swipe(float velocity)
     {
         foreach (SwipeRecognizer r in Active<SwipeRecognizer>())
-            r.Raise("OnSwipe", new SwipeGesture { Velocity = velocity, Direction = direction });
+            r.Raise("OnSwipe", new SwipeGesture { Velocity = velocity });
     }
 
     // Host API: two quick taps.

@@ -5,7 +5,6 @@ public abstract class GestureRecognizer : MonoBehaviour
 {
     internal void Raise(string message, Gesture gesture)
     {
-        gesture.Recognizer = this;
         gameObject.SendMessage(message, gesture, SendMessageOptions.DontRequireReceiver);
     }
 }
@@ -19,7 +18,7 @@ public class TapRecognizer : GestureRecognizer
     {
         string message = RequiredTaps == 2 ? "OnDoubleTap" : "OnTap";
         for (int i = 0; i + RequiredTaps <= taps; i += RequiredTaps)
-            Raise(message, new TapGesture { Taps = RequiredTaps });
+            Raise(message, new TapGesture());
     }
 }
 

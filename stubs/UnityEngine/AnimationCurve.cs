@@ -10,8 +10,6 @@ namespace UnityEngine
         public float inTangent;
         public float outTangent;
 
-        public Keyframe(float time, float value) : this(time, value, 0, 0) { }
-
         public Keyframe(float time, float value, float inTangent, float outTangent)
         {
             this.time = time;
@@ -31,8 +29,6 @@ namespace UnityEngine
             this.keys = keys ?? new Keyframe[0];
             Array.Sort(this.keys, (a, b) => a.time.CompareTo(b.time));
         }
-
-        public int length { get { return keys.Length; } }
 
         public float Evaluate(float time)
         {

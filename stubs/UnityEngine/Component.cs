@@ -15,19 +15,10 @@ namespace UnityEngine
         internal override void SetName(string value) { if (m_GameObject != null) m_GameObject.name = value; }
 
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
         public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-
-        public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, SendMessageOptions options) { m_GameObject.SendMessage(methodName, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component
@@ -56,9 +47,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Engine.Invokes.RemoveAll(i => i.target == this); }
         public void CancelInvoke(string methodName) { Engine.Invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-        public bool IsInvoking() { return Engine.Invokes.Exists(i => i.target == this); }
         public bool IsInvoking(string methodName) { return Engine.Invokes.Exists(i => i.target == this && i.method == methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -68,49 +57,26 @@ namespace UnityEngine
             co.Resume();
             return co;
         }
-
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in Engine.Coroutines)
-                if (c.owner == this && c.Root == routine) c.done = true;
-        }
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in Engine.Coroutines)
-                if (c.owner == this) c.done = true;
-        }
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
-    // Runs its routine after each frame's Update: `yield return null` waits a frame, WaitForSeconds
-    // waits game time, a Coroutine or IEnumerator waits for that routine to finish.
-    public sealed class Coroutine : YieldInstruction
+    // Runs its routine after each frame's Update: `yield return null` waits a frame,
+    // a Coroutine or IEnumerator waits for that routine to finish.
+    public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
         readonly System.Collections.Generic.Stack<IEnumerator> m_Stack = new System.Collections.Generic.Stack<IEnumerator>();
         internal bool done;
-        float m_WaitUntil = float.NegativeInfinity;
         Coroutine m_WaitFor;
-        internal IEnumerator Root { get; }
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            Root = routine;
             m_Stack.Push(routine);
         }
 
         internal bool Waiting
         {
-            get { return Time.time < m_WaitUntil || (m_WaitFor != null && !m_WaitFor.done); }
+            get { return m_WaitFor != null && !m_WaitFor.done; }
         }
 
         internal int lastFrame;
@@ -133,8 +99,7 @@ namespace UnityEngine
                 }
                 object y = top.Current;
                 m_WaitFor = null;
-                if (y is WaitForSeconds w) m_WaitUntil = Time.time + w.seconds;
-                else if (y is Coroutine c) m_WaitFor = c;
+                if (y is Coroutine c) m_WaitFor = c;
                 else if (y is IEnumerator e) { m_Stack.Push(e); continue; }
                 return;
             }

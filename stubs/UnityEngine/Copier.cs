@@ -12,8 +12,7 @@ namespace UnityEngine
 
         // Objects first, then the components' fields (references into the copied tree remapped),
         // then the copy goes live and Awake runs in tree order.
-        internal static Object Instantiate(Object original, Transform parent, bool hasParent,
-            bool placed = false, Vector3 position = default(Vector3), Quaternion rotation = default(Quaternion))
+        internal static Object Instantiate(Object original)
         {
             if (!Object.IsAlive(original)) return null;
             GameObject src = original is GameObject g ? g : original is Component c ? c.m_GameObject : null;
@@ -23,17 +22,8 @@ namespace UnityEngine
             GameObject copy = CopyTree(src, map, pairs);
             copy.name = src.name + "(Clone)";
             Transform t = copy.m_Transform;
-            if (hasParent && parent != null) t.SetParent(parent, false);
-            else
-            {
-                t.localPosition = src.m_Transform.position;
-                t.localRotation = src.m_Transform.rotation;
-            }
-            if (placed)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
+            t.localPosition = src.m_Transform.position;
+            t.localRotation = src.m_Transform.rotation;
             foreach (KeyValuePair<Component, Component> p in pairs) CopyFields(p.Key, p.Value, map);
             Engine.MakeLive(copy);
             return map[original];

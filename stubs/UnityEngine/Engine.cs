@@ -294,7 +294,6 @@ namespace UnityEngine
         public static float time { get { return s_Time; } }
         public static float deltaTime { get { return s_DeltaTime; } }
         public static int frameCount { get { return s_FrameCount; } }
-        public static float realtimeSinceStartup { get { return s_Time; } }
 
         // Host API: one frame. Time moves on, pending Starts run, then Update, due Invokes,
         // coroutines, LateUpdate, and the Destroys of the frame.

@@ -35,15 +35,8 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-        public static Object Instantiate(Object original) { return Copier.Instantiate(original, null, false); }
-        public static Object Instantiate(Object original, Transform parent) { return Copier.Instantiate(original, parent, true); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object copy = Copier.Instantiate(original, null, false, true, position, rotation);
-            return copy;
-        }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Copier.Instantiate(original, null, false); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Copier.Instantiate(original, parent, true); }
+        public static Object Instantiate(Object original) { return Copier.Instantiate(original); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Copier.Instantiate(original); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t)
@@ -55,8 +48,6 @@ namespace UnityEngine
         {
             if (IsAlive(obj)) Engine.DestroyNow(obj);
         }
-
-        public static void DontDestroyOnLoad(Object target) { }
 
         // Live objects of the scene: GameObjects active in the hierarchy, components active and enabled.
         public static T[] FindObjectsOfType<T>() where T : Object

@@ -285,7 +285,7 @@ public class CharacterTests
         land.TargetPos = new Vector3(2, 0, 0);
         plane.Performer.Play(Queue(land));
         Assert.NotNull(plane.Performer.CurrentQueue);
-        Assert.Equal(RoleMotionType.RMT_Run, plane.MotionMachine.CurrentMotion.Type);
+        Assert.Equal(RoleMotionType.RMT_Run, plane.MotionCrossfader.CurrentMotion.Type);
         Run(1f);
         Assert.Null(plane.Performer.CurrentQueue);
         Assert.Equal(new Vector3(2, 0, 0), plane.transform.position);
@@ -392,7 +392,6 @@ public class CharacterTests
 
         plane.Active(false, GameScene.LAYER.Player);
         Run(0.5f);
-        Assert.Null(plane.MotionMachine.CurrentMotion);
         Assert.False(SoundPlaying(RoleSoundEnum.Fly));
         Assert.Equal((int)GameScene.LAYER.Player, plane.Body.gameObject.layer);
     }

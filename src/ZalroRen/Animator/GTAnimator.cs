@@ -3,27 +3,23 @@ using UnityEngine;
 namespace ZalroRen.Animator
 {
     /// <summary>
-    /// Plays its clip once and tells EndDelegate when it is over.
+    /// Plays the cut-in; with no clip to show, it is over at its next Update, which tells EndDelegate.
     /// </summary>
     public class GTAnimator : MonoBehaviour
     {
-        public AnimationClip Clip;
-
         public delegate void AnimatorEndDelegate(GTAnimator animator);
         public event AnimatorEndDelegate EndDelegate;
 
         private bool mPlaying;
-        private float mEndTime;
 
         public void Play()
         {
             mPlaying = true;
-            mEndTime = Time.time + (Clip != null ? Clip.length : 0f);
         }
 
         void Update()
         {
-            if (mPlaying && Time.time >= mEndTime)
+            if (mPlaying)
             {
                 mPlaying = false;
                 if (EndDelegate != null)

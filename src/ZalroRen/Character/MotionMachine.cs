@@ -35,11 +35,6 @@ namespace ZalroRen.Character
             }
         }
 
-        public Motion CurrentMotion
-        {
-            get { return mCurrent; }
-        }
-
         public Motion GetMotion(RoleMotionType type)
         {
             Motion[] motions = GetComponentsInChildren<Motion>(true);

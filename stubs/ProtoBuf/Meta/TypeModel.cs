@@ -5,10 +5,6 @@ namespace ProtoBuf.Meta
 	{
 		public enum CallbackType
 		{
-			BeforeSerialize,
-			AfterSerialize,
-			BeforeDeserialize,
-			AfterDeserialize
 		}
 	}
 }
