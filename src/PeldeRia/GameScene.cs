@@ -3,8 +3,6 @@ using UnityEngine;
 
 namespace PeldeRia
 {
-    public delegate void SceneEventDelegate(BaseEvent varEvent);
-
     /// <summary>
     /// A scene: the objects it loaded, destroyed when it is left, and its events.
     /// </summary>
@@ -15,7 +13,7 @@ namespace PeldeRia
             Player = 8
         }
 
-        private Dictionary<SceneEventType, List<SceneEventDelegate>> mEvents = new Dictionary<SceneEventType, List<SceneEventDelegate>>();
+        private EventTable<SceneEventType> mEvents = new EventTable<SceneEventType>();
         private List<GameObject> mObjects = new List<GameObject>();
 
         public virtual void OnEnter()
@@ -55,44 +53,19 @@ namespace PeldeRia
             mObjects.Add(tempObj);
         }
 
-        public void RegisterSceneEvent(SceneEventType varType, SceneEventDelegate varHandler)
+        public void RegisterSceneEvent(SceneEventType varType, EventDelegate varHandler)
         {
-            List<SceneEventDelegate> tempList;
-            if (!mEvents.TryGetValue(varType, out tempList))
-            {
-                tempList = new List<SceneEventDelegate>();
-                mEvents.Add(varType, tempList);
-            }
-            if (!tempList.Contains(varHandler))
-            {
-                tempList.Add(varHandler);
-            }
+            mEvents.Register(varType, varHandler);
         }
 
-        public void UnRegisterSceneEvent(SceneEventType varType, SceneEventDelegate varHandler)
+        public void UnRegisterSceneEvent(SceneEventType varType, EventDelegate varHandler)
         {
-            List<SceneEventDelegate> tempList;
-            if (mEvents.TryGetValue(varType, out tempList))
-            {
-                tempList.Remove(varHandler);
-            }
+            mEvents.UnRegister(varType, varHandler);
         }
 
         public void SendSceneEvent(SceneEventType varType, BaseEvent varEvent)
         {
-            List<SceneEventDelegate> tempList;
-            if (!mEvents.TryGetValue(varType, out tempList))
-            {
-                return;
-            }
-            SceneEventDelegate[] tempHandlers = tempList.ToArray();
-            for (int i = 0; i < tempHandlers.Length; i++)
-            {
-                if (tempList.Contains(tempHandlers[i]))
-                {
-                    tempHandlers[i](varEvent);
-                }
-            }
+            mEvents.Send(varType, varEvent);
         }
     }
 }

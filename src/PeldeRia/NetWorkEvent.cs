@@ -1,13 +1,9 @@
-using System.Collections.Generic;
-
 namespace PeldeRia
 {
     public enum NetWorkEventType
     {
         NE_NotifyBeanAndDiamond
     }
-
-    public delegate void NetWorkEventDelegate(BaseEvent varEvent);
 
     public class NetWorkEvent : BaseEvent
     {
@@ -23,7 +19,7 @@ namespace PeldeRia
     {
         private static NetWorkEventManager mSingleton;
 
-        private Dictionary<NetWorkEventType, List<NetWorkEventDelegate>> mEvents = new Dictionary<NetWorkEventType, List<NetWorkEventDelegate>>();
+        private EventTable<NetWorkEventType> mEvents = new EventTable<NetWorkEventType>();
 
         public static NetWorkEventManager GetSingleton()
         {
@@ -34,38 +30,19 @@ namespace PeldeRia
             return mSingleton;
         }
 
-        public void RegisterNetWorkEvent(NetWorkEventType varType, NetWorkEventDelegate varHandler)
+        public void RegisterNetWorkEvent(NetWorkEventType varType, EventDelegate varHandler)
         {
-            List<NetWorkEventDelegate> tempList;
-            if (!mEvents.TryGetValue(varType, out tempList))
-            {
-                tempList = new List<NetWorkEventDelegate>();
-                mEvents.Add(varType, tempList);
-            }
-            tempList.Add(varHandler);
+            mEvents.Register(varType, varHandler);
         }
 
-        public void UnRegisterNetWorkEvent(NetWorkEventType varType, NetWorkEventDelegate varHandler)
+        public void UnRegisterNetWorkEvent(NetWorkEventType varType, EventDelegate varHandler)
         {
-            List<NetWorkEventDelegate> tempList;
-            if (mEvents.TryGetValue(varType, out tempList))
-            {
-                tempList.Remove(varHandler);
-            }
+            mEvents.UnRegister(varType, varHandler);
         }
 
         public void NotifyNetWorkEvent(NetWorkEvent varEvent)
         {
-            List<NetWorkEventDelegate> tempList;
-            if (!mEvents.TryGetValue(varEvent.mEventType, out tempList))
-            {
-                return;
-            }
-            NetWorkEventDelegate[] tempHandlers = tempList.ToArray();
-            for (int i = 0; i < tempHandlers.Length; i++)
-            {
-                tempHandlers[i](varEvent);
-            }
+            mEvents.Send(varEvent.mEventType, varEvent);
         }
     }
 }

@@ -1,10 +1,8 @@
-using System.Collections.Generic;
-
 namespace PeldeRia
 {
     public class Player
     {
-        private Dictionary<PlayerEventType, List<PlayerEventDelegate>> mEvents = new Dictionary<PlayerEventType, List<PlayerEventDelegate>>();
+        private EventTable<PlayerEventType> mEvents = new EventTable<PlayerEventType>();
 
         public PlayerData pPlayerData { get; private set; }
 
@@ -16,38 +14,19 @@ namespace PeldeRia
             pColor = varColor;
         }
 
-        public void RegisterPlayerEvent(PlayerEventType varType, PlayerEventDelegate varHandler)
+        public void RegisterPlayerEvent(PlayerEventType varType, EventDelegate varHandler)
         {
-            List<PlayerEventDelegate> tempList;
-            if (!mEvents.TryGetValue(varType, out tempList))
-            {
-                tempList = new List<PlayerEventDelegate>();
-                mEvents.Add(varType, tempList);
-            }
-            tempList.Add(varHandler);
+            mEvents.Register(varType, varHandler);
         }
 
-        public void UnRegisterPlayerEvent(PlayerEventType varType, PlayerEventDelegate varHandler)
+        public void UnRegisterPlayerEvent(PlayerEventType varType, EventDelegate varHandler)
         {
-            List<PlayerEventDelegate> tempList;
-            if (mEvents.TryGetValue(varType, out tempList))
-            {
-                tempList.Remove(varHandler);
-            }
+            mEvents.UnRegister(varType, varHandler);
         }
 
         public void NofityPlayerEvent(PlayerEvent varEvent)
         {
-            List<PlayerEventDelegate> tempList;
-            if (!mEvents.TryGetValue(varEvent.mEventType, out tempList))
-            {
-                return;
-            }
-            PlayerEventDelegate[] tempHandlers = tempList.ToArray();
-            for (int i = 0; i < tempHandlers.Length; i++)
-            {
-                tempHandlers[i](varEvent);
-            }
+            mEvents.Send(varEvent.mEventType, varEvent);
         }
     }
 }

@@ -12,8 +12,6 @@ namespace PeldeRia
         PE_SwitchButtonClick
     }
 
-    public delegate void PlayerEventDelegate(BaseEvent varEvent);
-
     public class PlayerEvent : BaseEvent
     {
         public PlayerEventType mEventType;
@@ -30,17 +28,17 @@ namespace PeldeRia
     public class PlayerEventQueue
     {
         private Player mPlayer;
-        private List<KeyValuePair<PlayerEventType, PlayerEventDelegate>> mEvents = new List<KeyValuePair<PlayerEventType, PlayerEventDelegate>>();
+        private List<KeyValuePair<PlayerEventType, EventDelegate>> mEvents = new List<KeyValuePair<PlayerEventType, EventDelegate>>();
 
         public PlayerEventQueue(Player varPlayer)
         {
             mPlayer = varPlayer;
         }
 
-        public void AddEvent(PlayerEventType varType, PlayerEventDelegate varHandler)
+        public void AddEvent(PlayerEventType varType, EventDelegate varHandler)
         {
             mPlayer.RegisterPlayerEvent(varType, varHandler);
-            mEvents.Add(new KeyValuePair<PlayerEventType, PlayerEventDelegate>(varType, varHandler));
+            mEvents.Add(new KeyValuePair<PlayerEventType, EventDelegate>(varType, varHandler));
         }
 
         public void RemoveAllEvent()

@@ -65,7 +65,7 @@ public class StartTests
         Boot();
         GameScene scene = Game.GetCurrentScene();
         List<int> seen = new List<int>();
-        SceneEventDelegate handler = e => seen.Add(((SceneEventEx<int>)e).mParam);
+        EventDelegate handler = e => seen.Add(((SceneEventEx<int>)e).mParam);
         scene.RegisterSceneEvent(SceneEventType.SE_Battle_Notify_WhoRollDice, handler);
         scene.RegisterSceneEvent(SceneEventType.SE_Battle_Notify_WhoRollDice, handler);
 
@@ -83,7 +83,7 @@ public class StartTests
         Boot();
         GameScene scene = Game.GetCurrentScene();
         int second = 0;
-        SceneEventDelegate secondHandler = e => second++;
+        EventDelegate secondHandler = e => second++;
         scene.RegisterSceneEvent(SceneEventType.SE_Battle_Notify_GameOver, e => scene.UnRegisterSceneEvent(SceneEventType.SE_Battle_Notify_GameOver, secondHandler));
         scene.RegisterSceneEvent(SceneEventType.SE_Battle_Notify_GameOver, secondHandler);
 

@@ -222,7 +222,7 @@ public class WindowTests : System.IDisposable
         Boot(ApolloPlatform.Wechat, paid: true);
         PlayerManager.GetSingleton().pHero.pPlayerData.diamondNum = 5;
         int refreshes = 0;
-        NetWorkEventDelegate onRefresh = e => refreshes++;
+        EventDelegate onRefresh = e => refreshes++;
         NetWorkEventManager.GetSingleton().RegisterNetWorkEvent(NetWorkEventType.NE_NotifyBeanAndDiamond, onRefresh);
         try
         {
