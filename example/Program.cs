@@ -35,7 +35,7 @@ public static class Program
             switch (cmd)
             {
                 case "wait":
-                    Wait(float.Parse(arg[0], CultureInfo.InvariantCulture));
+                    Wait(Arg(arg[0]));
                     break;
                 case "show":
                     Show(rest);
@@ -44,15 +44,15 @@ public static class Program
                     Tap(rest);
                     break;
                 case "pinch":
-                    FingerGestures.Pinch(float.Parse(arg[0], CultureInfo.InvariantCulture));
+                    FingerGestures.Pinch(Arg(arg[0]));
                     Time.Step(FRAME);
                     break;
                 case "drag":
-                    FingerGestures.Drag(float.Parse(arg[0], CultureInfo.InvariantCulture), float.Parse(arg[1], CultureInfo.InvariantCulture));
+                    FingerGestures.Drag(Arg(arg[0]), Arg(arg[1]));
                     Time.Step(FRAME);
                     break;
                 case "swipe":
-                    FingerGestures.Swipe(float.Parse(arg[0], CultureInfo.InvariantCulture));
+                    FingerGestures.Swipe(Arg(arg[0]));
                     Time.Step(FRAME);
                     break;
                 case "doubletap":
@@ -97,6 +97,11 @@ public static class Program
         {
             tempVip.Init(varParam.mParam == null ? 0 : int.Parse((string)varParam.mParam));
         }
+    }
+
+    private static float Arg(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
     }
 
     // Runs S seconds of frames.

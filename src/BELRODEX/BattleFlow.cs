@@ -90,12 +90,7 @@ namespace BELRODEX
 
         private void OnTableInfo(CNotifyTableInfo varTable)
         {
-            BattleModel tempModel = ModelManager.GetSingleton().GetModelByType(ModelType.MT_Battle) as BattleModel;
-            if (tempModel == null)
-            {
-                tempModel = new BattleModel();
-                ModelManager.GetSingleton().AddModel(ModelType.MT_Battle, tempModel);
-            }
+            BattleModel tempModel = GetModel<BattleModel>(ModelType.MT_Battle);
             tempModel.pTableData = varTable;
             tempModel.mEnterRoomTime = Time.time;
             if (!(Game.GetCurrentScene() is BattleScene))
@@ -189,12 +184,7 @@ namespace BELRODEX
 
         private void OnFinish(CNotifyFinish varFinish)
         {
-            BattleEndModules tempModel = ModelManager.GetSingleton().GetModelByType(ModelType.MT_BattleEnd) as BattleEndModules;
-            if (tempModel == null)
-            {
-                tempModel = new BattleEndModules();
-                ModelManager.GetSingleton().AddModel(ModelType.MT_BattleEnd, tempModel);
-            }
+            BattleEndModules tempModel = GetModel<BattleEndModules>(ModelType.MT_BattleEnd);
             tempModel.pFinishData = varFinish;
             SendSceneEvent(SceneEventType.SE_Battle_Notify_GameOver, new SceneEventEx<CNotifyFinish>(varFinish));
         }
@@ -266,6 +256,18 @@ namespace BELRODEX
                 return false;
             }
             return true;
+        }
+
+        /// <summary>The model of the type, added when there is none yet.</summary>
+        private static T GetModel<T>(ModelType varType) where T : BaseModel, new()
+        {
+            T tempModel = ModelManager.GetSingleton().GetModelByType(varType) as T;
+            if (tempModel == null)
+            {
+                tempModel = new T();
+                ModelManager.GetSingleton().AddModel(varType, tempModel);
+            }
+            return tempModel;
         }
 
         private static AirplaneColor ToColor(int varColorID)

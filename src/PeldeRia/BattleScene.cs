@@ -1,7 +1,7 @@
 namespace PeldeRia
 {
     /// <summary>
-    /// The match: the battle's models, the HUD, the board and the camera rig.
+    /// The match: the HUD, the board and the camera rig; the seated players go when it is left.
     /// </summary>
     public class BattleScene : GameScene
     {

@@ -13,7 +13,7 @@ namespace PeldeRia
     }
 
     /// <summary>
-    /// The data models by type; a scene adds the models it needs and removes them when it is left.
+    /// The data models by type; the battle flow adds them as the server's notices come.
     /// </summary>
     public class ModelManager
     {
