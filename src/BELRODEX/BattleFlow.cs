@@ -46,6 +46,12 @@ namespace BELRODEX
                 case ZalnoMexMacros.ID_SO_NOTIFY_DO_RESULT:
                     OnDoResult(tempValue.stCNotifyDoResult);
                     break;
+                case ZalnoMexMacros.ID_SO_NOTIFY_USEITEM:
+                    OnUseItem(tempValue.stNotifyUseItem);
+                    break;
+                case ZalnoMexMacros.ID_SO_NOTIFY_ITEM_REFRESH:
+                    OnItemRefresh(tempValue.stNotifyItemRefresh);
+                    break;
                 case ZalnoMexMacros.ID_SO_NOTIFY_FINISH:
                     OnFinish(tempValue.stNotifyFinish);
                     break;
@@ -67,7 +73,8 @@ namespace BELRODEX
             SetupPlayers(varStart);
             PlaneCharacterManager.GetSingleton().CreateCharacters(varStart);
             SetupHUD(true);
-            SendWhoRollDice(varStart.stWaitInfo);
+            // The seat to roll reaches the HUD and the camera one frame later, once the battle view has started.
+            GTimer.In(0f, delegate() { SendWhoRollDice(varStart.stWaitInfo); });
         }
 
         /// <summary>The seated players with their colours; the hero is the start notice's seat.</summary>
@@ -141,6 +148,30 @@ namespace BELRODEX
             }
             ShowPlaneMoves(tempData);
             SendWhoRollDice(varResult.stWaitInfo);
+        }
+
+        /// <summary>An item used on a player is played as a do-result, and the HUD tags the target seat with the item.</summary>
+        private void OnUseItem(CNotifyUseItem varUse)
+        {
+            CNotifyDoResult tempResult = new CNotifyDoResult();
+            tempResult.stResultInfo = varUse.stResultInfo;
+            tempResult.stWaitInfo = varUse.stWaitInfo;
+            tempResult.stTimeOutInfo = varUse.stTimeOutInfo;
+            tempResult.iLeftTime = varUse.iLeftTime;
+            OnDoResult(tempResult);
+            if (BattlePropUIController.Instance != null)
+            {
+                BattlePropUIController.Instance.ShowBePropTag(varUse.iItemID, PlaneCharacterManager.GetColor(varUse.chDstSeatID));
+            }
+        }
+
+        /// <summary>The props on the board; a full refresh clears those lying there first.</summary>
+        private void OnItemRefresh(CNotifyItemRefresh varRefresh)
+        {
+            if (ChessboardController.Instance != null)
+            {
+                ChessboardController.Instance.PutProps(varRefresh.stItemInfo, varRefresh.chRefreshType == ZalnoMexMacros.REFRESH_ALL);
+            }
         }
 
         /// <summary>One DoFlyData for each plane the event moves, all on the event's path.</summary>

@@ -5,7 +5,7 @@ namespace BELRODEX
 {
     /// <summary>
     /// The prop tags of the battle HUD (who got or was hit by which prop) and the icon that flies
-    /// from where a prop was picked up to the prop bar.
+    /// from where a prop was picked up to the prop bar, where it rests until the tag goes.
     /// </summary>
     public class BattlePropUIController : MonoBehaviour
     {
@@ -66,7 +66,7 @@ namespace BELRODEX
 
         void OnObtainEnd()
         {
-            ObtainIcon.SetActive(false);
+            ObtainIcon.SetActive(TagLabel != null && TagLabel.gameObject.activeSelf);
             if (mObtainEnd != null)
             {
                 System.Action end = mObtainEnd;
@@ -87,9 +87,16 @@ namespace BELRODEX
             Invoke("HideTag", TagTime);
         }
 
+        /// <summary>
+        /// The tag goes, and with it an icon resting at the prop bar.
+        /// </summary>
         void HideTag()
         {
             TagLabel.gameObject.SetActive(false);
+            if (ObtainIcon != null && !IsInvoking("OnObtainEnd"))
+            {
+                ObtainIcon.SetActive(false);
+            }
         }
     }
 }

@@ -9,6 +9,8 @@ namespace BELRODEX
     /// </summary>
     public class ChessboardController : MonoBehaviour
     {
+        public const string PROP_VIEW_KEY = "Scene/Battle/Prop";
+
         public static ChessboardController Instance;
 
         /// <summary>
@@ -39,6 +41,34 @@ namespace BELRODEX
                 return null;
             }
             return grid.mObj.GetComponentInChildren<PropsController>();
+        }
+
+        /// <summary>
+        /// Lays a prop (view Scene/Battle/Prop) on the grid of each listed item; with clear, the props lying
+        /// on the board go first. An item whose position names no grid is skipped.
+        /// </summary>
+        public void PutProps(ZalnoMex.TMapItemInfo items, bool clear)
+        {
+            if (clear)
+            {
+                foreach (PropsController lying in GetComponentsInChildren<PropsController>(true))
+                {
+                    Destroy(lying.gameObject);
+                }
+            }
+            GameObject prefab = Resources.Load(PROP_VIEW_KEY, typeof(GameObject)) as GameObject;
+            for (int i = 0; prefab != null && i < items.nItemNum && i < items.astItemInfo.Length; i++)
+            {
+                Grid grid = GridManager.GetSingleton().GetModelGrid(AirplaneColor.Null, items.astItemInfo[i].stPositionInfo, -1);
+                if (grid == null)
+                {
+                    continue;
+                }
+                GameObject prop = Object.Instantiate(prefab) as GameObject;
+                prop.name = "Prop_" + items.astItemInfo[i].iItemID;
+                prop.transform.parent = grid.mObj.transform;
+                prop.transform.localPosition = Vector3.zero;
+            }
         }
 
         /// <summary>

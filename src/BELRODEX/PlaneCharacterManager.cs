@@ -69,10 +69,6 @@ namespace BELRODEX
             GameObject tempBoard = GameObject.Find("/Chessboard");
             if (tempBoard != null)
             {
-                if (tempBoard.GetComponent<ChessboardController>() == null)
-                {
-                    tempBoard.AddComponent<ChessboardController>();
-                }
                 tempObj.transform.parent = tempBoard.transform;
             }
 
@@ -255,7 +251,7 @@ namespace BELRODEX
             }
         }
 
-        private static AirplaneColor GetColor(int varSeatID)
+        public static AirplaneColor GetColor(int varSeatID)
         {
             Player tempPlayer = PlayerManager.GetSingleton().GetPlayerBySeatID(varSeatID);
             return tempPlayer != null ? tempPlayer.pColor : AirplaneColor.Null;

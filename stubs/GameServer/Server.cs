@@ -27,7 +27,8 @@ namespace GameServer
 
         /// <summary>
         /// One command line's arguments: start SEAT PLAYERS PLANES LEFTTIME FIRST | table SEAT LEFTTIME |
-        /// move SEAT PLANE [EVENT] X,Y [X,Y ...] | next SEAT | finish WINNER.
+        /// move SEAT PLANE [EVENT] X,Y [X,Y ...] [item|weather|debuff ITEM X,Y] | next SEAT | finish WINNER |
+        /// props ITEM X,Y [ITEM X,Y ...] | use SEAT ITEM TARGET PLANE X,Y.
         /// </summary>
         public static void Command(string[] varArgs)
         {
@@ -76,13 +77,31 @@ namespace GameServer
                         tempFirst = 4;
                     }
                     List<int> tempPath = new List<int>();
-                    for (int i = tempFirst; i < varArgs.Length; i++)
+                    int i = tempFirst;
+                    for (; i < varArgs.Length && varArgs[i].IndexOf(',') >= 0; i++)
                     {
-                        string[] tempXY = varArgs[i].Split(',');
-                        tempPath.Add(int.Parse(tempXY[0]));
-                        tempPath.Add(int.Parse(tempXY[1]));
+                        tempPath.AddRange(ParsePos(varArgs[i]));
                     }
-                    return delegate() { SendMove(tempNum[1], tempNum[2], tempEvent, tempPath.ToArray()); };
+                    if (i == varArgs.Length)
+                    {
+                        return delegate() { SendMove(tempNum[1], tempNum[2], tempEvent, tempPath.ToArray()); };
+                    }
+                    ENM_ITEM_FLAG tempFlag = (ENM_ITEM_FLAG)Enum.Parse(typeof(ENM_ITEM_FLAG), "EITEM_FLAG_" + varArgs[i].ToUpperInvariant());
+                    int tempItem = int.Parse(varArgs[i + 1]);
+                    int[] tempItemPos = ParsePos(varArgs[i + 2]);
+                    return delegate() { SendMove(tempNum[1], tempNum[2], tempEvent, tempFlag, tempItem, tempItemPos, tempPath.ToArray()); };
+                case "props":
+                    List<int> tempItems = new List<int>();
+                    for (int k = 1; k + 1 < varArgs.Length; k += 2)
+                    {
+                        tempItems.Add(int.Parse(varArgs[k]));
+                        tempItems.AddRange(ParsePos(varArgs[k + 1]));
+                    }
+                    return delegate() { SendItemRefresh(ZalnoMexMacros.REFRESH_ALL, tempItems.ToArray()); };
+                case "use":
+                    ParseInts(varArgs, tempNum, 4);
+                    int[] tempHome = ParsePos(varArgs[5]);
+                    return delegate() { SendUseItem(tempNum[1], tempNum[2], tempNum[3], tempNum[4], tempHome[0], tempHome[1]); };
                 default:
                     throw new ArgumentException("no notice " + varArgs[0]);
             }
@@ -94,6 +113,13 @@ namespace GameServer
             {
                 varNum[i] = int.Parse(varArgs[i]);
             }
+        }
+
+        /// <summary>X,Y as its two numbers.</summary>
+        private static int[] ParsePos(string varPos)
+        {
+            string[] tempXY = varPos.Split(',');
+            return new int[] { int.Parse(tempXY[0]), int.Parse(tempXY[1]) };
         }
 
         /// <summary>The match starts: seats 0.. with colours red, yellow, blue, green, every plane in its hangar.</summary>
@@ -140,6 +166,12 @@ namespace GameServer
         /// <summary>A do-result: the dice cast, then the plane's move along the path (x, y pairs) to its last position.</summary>
         public void SendMove(int varSeat, int varPlane, ENM_EVENT_ID varEvent, params int[] varPath)
         {
+            SendMove(varSeat, varPlane, varEvent, ENM_ITEM_FLAG.EITEM_FLAG_EMPTY, 0, new int[2], varPath);
+        }
+
+        /// <summary>A move whose plane meets an item (a prop, weather or debuff) at the item's position (x, y).</summary>
+        public void SendMove(int varSeat, int varPlane, ENM_EVENT_ID varEvent, ENM_ITEM_FLAG varFlag, int varItemID, int[] varItemPos, int[] varPath)
+        {
             int tempPosNum = Math.Min(varPath.Length / 2, ZalnoMexMacros.MAX_FLY_POSITION_NUM);
             CNotifyDoResult tempResult = new CNotifyDoResult();
             tempResult.construct();
@@ -150,28 +182,54 @@ namespace GameServer
             tempCast.chPoint = (sbyte)tempPosNum;
             SetEvent(tempResult.stResultInfo.astEventinfo[0], ENM_EVENT_ID.EVENT_DICEPOINT, ZalnoMexMacros.EFFECT_CASTPOINT, tempCast);
 
-            TEventValuePlane tempPlane = new TEventValuePlane();
-            tempPlane.construct();
-            tempPlane.chPlaneNum = 1;
-            tempPlane.astPlaneInfo[0].chSeatID = (sbyte)varSeat;
-            tempPlane.astPlaneInfo[0].chPlaneID = (sbyte)varPlane;
-            tempPlane.nPosNum = (short)tempPosNum;
-            for (int i = 0; i < tempPosNum; i++)
-            {
-                tempPlane.astPosInfo[i].chXPos = (sbyte)varPath[2 * i];
-                tempPlane.astPosInfo[i].chYPos = (sbyte)varPath[2 * i + 1];
-            }
-            if (tempPosNum > 0)
-            {
-                tempPlane.astPlaneInfo[0].stPosInfo.chXPos = tempPlane.astPosInfo[tempPosNum - 1].chXPos;
-                tempPlane.astPlaneInfo[0].stPosInfo.chYPos = tempPlane.astPosInfo[tempPosNum - 1].chYPos;
-            }
+            TEventValuePlane tempPlane = PlaneEvent(varSeat, varPlane, varPath);
+            tempPlane.chItemFlag = (sbyte)varFlag;
+            tempPlane.iItemID = varItemID;
+            tempPlane.stItemPosInfo.chXPos = (sbyte)varItemPos[0];
+            tempPlane.stItemPosInfo.chYPos = (sbyte)varItemPos[1];
             SetEvent(tempResult.stResultInfo.astEventinfo[1], varEvent, ZalnoMexMacros.EFFECT_PLANE, tempPlane);
             tempResult.stResultInfo.chEventNum = 2;
 
             tempResult.stTimeOutInfo.nAllClientTime = CLIENT_TIME;
             tempResult.stTimeOutInfo.nMaxShowTime = (short)Math.Max(1, tempPosNum);
             Send(ZalnoMexMacros.ID_SO_NOTIFY_DO_RESULT, delegate(USOMsgTVValue varValue) { varValue.stCNotifyDoResult = tempResult; });
+        }
+
+        /// <summary>The props on the board, after a refresh of the type: (item id, x, y) for each.</summary>
+        public void SendItemRefresh(int varType, params int[] varItems)
+        {
+            CNotifyItemRefresh tempRefresh = new CNotifyItemRefresh();
+            tempRefresh.construct();
+            tempRefresh.chRefreshType = (sbyte)varType;
+            TMapItemInfo tempMap = tempRefresh.stItemInfo;
+            tempMap.nItemNum = (short)Math.Min(varItems.Length / 3, tempMap.astItemInfo.Length);
+            for (int i = 0; i < tempMap.nItemNum; i++)
+            {
+                tempMap.astItemInfo[i].iItemID = varItems[3 * i];
+                tempMap.astItemInfo[i].stPositionInfo.chXPos = (sbyte)varItems[3 * i + 1];
+                tempMap.astItemInfo[i].stPositionInfo.chYPos = (sbyte)varItems[3 * i + 2];
+            }
+            Send(ZalnoMexMacros.ID_SO_NOTIFY_ITEM_REFRESH, delegate(USOMsgTVValue varValue) { varValue.stNotifyItemRefresh = tempRefresh; });
+        }
+
+        /// <summary>
+        /// The seat uses the item on the target seat: the target's plane is caught and sent back to (x, y), its hangar;
+        /// then the seat is told to roll.
+        /// </summary>
+        public void SendUseItem(int varSeat, int varItemID, int varTarget, int varPlane, int varX, int varY)
+        {
+            CNotifyUseItem tempUse = new CNotifyUseItem();
+            tempUse.construct();
+            tempUse.chSeatID = (sbyte)varSeat;
+            tempUse.iItemID = varItemID;
+            tempUse.chDstSeatID = (sbyte)varTarget;
+            tempUse.stResultInfo.chSeatID = (sbyte)varSeat;
+            SetEvent(tempUse.stResultInfo.astEventinfo[0], ENM_EVENT_ID.EVENT_ITEM_CATCH, ZalnoMexMacros.EFFECT_PLANE, PlaneEvent(varTarget, varPlane, varX, varY));
+            tempUse.stResultInfo.chEventNum = 1;
+            tempUse.stWaitInfo.chSeatID = (sbyte)varSeat;
+            tempUse.stWaitInfo.chTime = CLIENT_TIME;
+            tempUse.stTimeOutInfo.nAllClientTime = CLIENT_TIME;
+            Send(ZalnoMexMacros.ID_SO_NOTIFY_USEITEM, delegate(USOMsgTVValue varValue) { varValue.stNotifyUseItem = tempUse; });
         }
 
         /// <summary>A do-result with no move that gives the turn to the seat.</summary>
@@ -201,6 +259,29 @@ namespace GameServer
                 tempRow.nArriveNum = (short)(i == varWinner ? mPlaneNum : 0);
             }
             Send(ZalnoMexMacros.ID_SO_NOTIFY_FINISH, delegate(USOMsgTVValue varValue) { varValue.stNotifyFinish = tempFinish; });
+        }
+
+        /// <summary>The plane's event value: its path (x, y pairs), the plane ending on the last position.</summary>
+        private static TEventValuePlane PlaneEvent(int varSeat, int varPlane, params int[] varPath)
+        {
+            int tempPosNum = Math.Min(varPath.Length / 2, ZalnoMexMacros.MAX_FLY_POSITION_NUM);
+            TEventValuePlane tempPlane = new TEventValuePlane();
+            tempPlane.construct();
+            tempPlane.chPlaneNum = 1;
+            tempPlane.astPlaneInfo[0].chSeatID = (sbyte)varSeat;
+            tempPlane.astPlaneInfo[0].chPlaneID = (sbyte)varPlane;
+            tempPlane.nPosNum = (short)tempPosNum;
+            for (int i = 0; i < tempPosNum; i++)
+            {
+                tempPlane.astPosInfo[i].chXPos = (sbyte)varPath[2 * i];
+                tempPlane.astPosInfo[i].chYPos = (sbyte)varPath[2 * i + 1];
+            }
+            if (tempPosNum > 0)
+            {
+                tempPlane.astPlaneInfo[0].stPosInfo.chXPos = tempPlane.astPosInfo[tempPosNum - 1].chXPos;
+                tempPlane.astPlaneInfo[0].stPosInfo.chYPos = tempPlane.astPosInfo[tempPosNum - 1].chYPos;
+            }
+            return tempPlane;
         }
 
         private static void SetEvent(TEventInfo varEvent, ENM_EVENT_ID varID, int varEffect, tsf4g_csharp_interface varValue)

@@ -1,3 +1,4 @@
+using System.Linq;
 using BELRODEX;
 using GameServer;
 using PeldeRia;
@@ -237,6 +238,50 @@ public class BattleTests
         Assert.False(Active("MyAction/Item/Selected"));
         Assert.True(Active("MyAction/Roll"));
         Assert.Equal(1000, HUD("Player_0").GetComponent<UIPanel>().startingRenderQueue);
+    }
+
+    // Job: an item refresh lays the props on their grids, skipping a position off the board; a full refresh clears the old.
+    [Fact]
+    public void ItemRefresh_LaysPropsOnTheirGrids_AndAFullRefreshClearsTheOld()
+    {
+        Server server = Match();
+        server.SendItemRefresh(ZalnoMexMacros.REFRESH_ALL, ZalnoMexMacros.EITEMW_ID_MISSILE, 4, 2, ZalnoMexMacros.EITEMW_ID_RADAR, 99, 99);
+        Time.Step(Frame);
+        Assert.Equal(new[] { "4_2/Prop_1010" }, Props());
+        server.SendItemRefresh(ZalnoMexMacros.REFRESH_ALL, ZalnoMexMacros.EITEMW_ID_RADAR, 6, 2);
+        Time.Step(Frame);
+        Assert.Equal(new[] { "6_2/Prop_1020" }, Props());
+    }
+
+    static string[] Props()
+    {
+        return GameObject.Find("/Chessboard").GetComponentsInChildren<PropsController>().Select(p => p.transform.parent.name + "/" + p.name).ToArray();
+    }
+
+    // Job: an item used on a player plays like a do-result: the target seat is tagged, its caught plane goes home,
+    // and the seat told to roll gets the turn.
+    [Fact]
+    public void UseItem_TagsTheTarget_SendsItsPlaneHome_AndGivesTheTurn()
+    {
+        Server server = Match(planes: 2);
+        server.SendMove(1, 0, ENM_EVENT_ID.EVENT_PLANE_LANDOFF, 14, 2);
+        server.SendNext(1);
+        Run(4);
+        Assert.False(Active("MyAction/Roll"));
+        server.SendUseItem(0, ZalnoMexMacros.EITEMW_ID_SUPER_MISSILE, 1, 0, 15, 0);
+        Assert.Equal("Super Missile hits Yellow", Label("Prop/Tag"));
+        Run(4);
+        Assert.Equal(new Vector3(7, 0, -8), GameObject.Find("Plane_1_0").transform.position);
+        Assert.True(Active("MyAction/Roll"));
+    }
+
+    // The start's seat to roll reaches the camera once the battle view has started: a hero who rolls first gets the 3D view.
+    [Fact]
+    public void AHeroWhoRollsFirst_GetsThe3DView()
+    {
+        Match();
+        Run(1);
+        Assert.True(Vector3.Distance(new Vector3(7.35f, 8.57f, 7.09f), CameraController.GetInstance().MainCamera.transform.position) < 0.01f);
     }
 
     [Fact]

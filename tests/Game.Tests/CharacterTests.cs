@@ -179,30 +179,25 @@ public class CharacterTests
             manager.BuildQueue(Fly(0, 0, ENM_EVENT_ID.EVENT_PLANE_MOVE, 40, 40, 2, 2)).Behaviours.Select(b => b.GetType()));
     }
 
-    // Job: a prop lying on a grid of the path is picked up there (GetProp right after the step onto it).
+    // Job: a prop laid by an item refresh is picked up by the move that carries it, right after the step onto its
+    // grid: the tag shows, the prop goes, and the hero's icon flies to the prop bar.
     [Fact]
-    public void AMoveOverAPropPicksItUp()
+    public void AMoveCarryingAPropPicksItUpOnItsGrid()
     {
-        Battle();
-        Grid grid = GridManager.GetSingleton().GetModelGrid(AirplaneColor.Yellow, Pos(2, 2), 1);
-        GameObject prop = new GameObject("Prop");
-        prop.transform.parent = grid.mObj.transform;
-        PropsController props = prop.AddComponent<PropsController>();
-        DoFlyData fly = Fly(1, 0, ENM_EVENT_ID.EVENT_PLANE_MOVE, 2, 2, 3, 2);
-        fly.mPropData = new PropData { Type = ENM_ITEM_FLAG.EITEM_FLAG_ITEM, mSeatId = 1, mPropId = ZalnoMexMacros.EITEMW_ID_MISSILE, mPos = Pos(2, 2) };
-        Assert.Equal(new[] { typeof(WalkBehaviour), typeof(GetProp), typeof(WalkBehaviour), typeof(CharacterCommandBehaviour) },
-            PlaneCharacterManager.GetSingleton().BuildQueue(fly).Behaviours.Select(b => b.GetType()));
-        PropsController disabled = null;
-        props.PostDisable += c => disabled = c;
-        PlaneCharacterManager.GetSingleton().GetCharacter(1, 0).SetPosition(grid.mObj.transform.position - new Vector3(0, 0, 1));
-
-        PlaneCharacterManager.GetSingleton().ShowPlaneMoves(Result(fly));
-        Run(2f);
-
-        Assert.Same(grid, props.Param);
-        Assert.Same(props, disabled);
-        Assert.False(prop.activeSelf);
-        Assert.Null(ChessboardController.Instance.GetProps(grid));
+        Server server = Battle();
+        server.SendItemRefresh(ZalnoMexMacros.REFRESH_ALL, ZalnoMexMacros.EITEMW_ID_MISSILE, 2, 2);
+        server.SendMove(0, 0, ENM_EVENT_ID.EVENT_PLANE_MOVE, ENM_ITEM_FLAG.EITEM_FLAG_ITEM, ZalnoMexMacros.EITEMW_ID_MISSILE, new[] { 2, 2 }, new[] { 2, 2, 3, 2 });
+        Transform hud = GameObject.Find("/BattleUI/Prop").transform;
+        for (int i = 0; i < 300 && !hud.Find("Tag").gameObject.activeSelf; i++)
+        {
+            Time.Step(Frame);
+        }
+        Assert.Equal(new Vector3(-6, 0, -6), GameObject.Find("Plane_0_0").transform.position);
+        Assert.Equal("Plane_0_0 got Missile", hud.Find("Tag").GetComponent<UILabel>().text);
+        Run(1f);
+        Assert.False(GameObject.Find("Chessboard/Grids/Track/2_2").transform.Find("Prop_1010").gameObject.activeSelf);
+        Assert.True(hud.Find("Prop 1010").gameObject.activeSelf);
+        Assert.Equal(hud.Find("Bar").position, hud.Find("Prop 1010").position);
     }
 
     [Fact]
