@@ -172,7 +172,8 @@ namespace GameServer
         /// <summary>A move whose plane meets an item (a prop, weather or debuff) at the item's position (x, y).</summary>
         public void SendMove(int varSeat, int varPlane, ENM_EVENT_ID varEvent, ENM_ITEM_FLAG varFlag, int varItemID, int[] varItemPos, int[] varPath)
         {
-            int tempPosNum = Math.Min(varPath.Length / 2, ZalnoMexMacros.MAX_FLY_POSITION_NUM);
+            TEventValuePlane tempPlane = PlaneEvent(varSeat, varPlane, varPath);
+            int tempPosNum = tempPlane.nPosNum;
             CNotifyDoResult tempResult = new CNotifyDoResult();
             tempResult.construct();
             tempResult.stResultInfo.chSeatID = (sbyte)varSeat;
@@ -182,7 +183,6 @@ namespace GameServer
             tempCast.chPoint = (sbyte)tempPosNum;
             SetEvent(tempResult.stResultInfo.astEventinfo[0], ENM_EVENT_ID.EVENT_DICEPOINT, ZalnoMexMacros.EFFECT_CASTPOINT, tempCast);
 
-            TEventValuePlane tempPlane = PlaneEvent(varSeat, varPlane, varPath);
             tempPlane.chItemFlag = (sbyte)varFlag;
             tempPlane.iItemID = varItemID;
             tempPlane.stItemPosInfo.chXPos = (sbyte)varItemPos[0];
