@@ -18,21 +18,22 @@ namespace BELRODEX
                 return;
             }
             CNotifyFinish tempInfo = tempModel.pFinishData;
-            UIHelper.SetLabelText(transform, "Title", string.Format(Localization.Get("Battle end 1"), GetColorName(tempInfo.chWhoWin)));
+            UIHelper.SetLabelText(transform, "Title", string.Format(Localization.Get("Battle end 1"), GetColorName(tempInfo.chWhoWin, AirplaneColor.Red)));
             TBalanceInfo tempBalance = tempInfo.stBalanceInfo;
             for (int i = 0; i < tempBalance.chSeatNum && i < tempBalance.astPlayerBalanceInfo.Length; i++)
             {
                 TPlayerBalanceInfo tempRow = tempBalance.astPlayerBalanceInfo[i];
                 UIHelper.SetActiveState(transform, "Row_" + i, true);
                 UIHelper.SetLabelText(transform, "Row_" + i + "/Label", string.Format(Localization.Get("Battle end 2"),
-                    GetColorName(tempRow.chSeatID), tempRow.nArriveNum, tempRow.nMaxPlaneNum));
+                    GetColorName(tempRow.chSeatID, AirplaneColor.Null), tempRow.nArriveNum, tempRow.nMaxPlaneNum));
             }
         }
 
-        private string GetColorName(int varSeatID)
+        /// <summary>The seat's colour; varFallback when no player sits there (red for the winner, as the banner falls back).</summary>
+        private string GetColorName(int varSeatID, AirplaneColor varFallback)
         {
             Player tempPlayer = PlayerManager.GetSingleton().GetPlayerBySeatID(varSeatID);
-            return tempPlayer == null ? AirplaneColor.Null.ToString() : tempPlayer.pColor.ToString();
+            return (tempPlayer == null ? varFallback : tempPlayer.pColor).ToString();
         }
 
         private void OnClose(GameObject varObj)

@@ -39,7 +39,8 @@ namespace BELRODEX
 
         public void ShowBePropTag(int propId, AirplaneColor color)
         {
-            ShowTag(string.Format(Localization.Get("Battle prop hit"), color, Localization.Get("Prop " + propId)));
+            string tempName = Localization.Get("Prop " + propId);
+            ShowTag(color == AirplaneColor.Null ? tempName : string.Format(Localization.Get("Battle prop hit"), color, tempName));
         }
 
         /// <summary>

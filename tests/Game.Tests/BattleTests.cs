@@ -209,6 +209,9 @@ public class BattleTests
         server.SendFinish(3);
         Run(2.1f);
         Assert.Equal("Win_Red", HUD("GameOver/shengli/shengji_donghua/shengliziyuan/shengli").GetComponent<Renderer>().sharedMaterial.mainTexture.name);
+        Run(4.5f);
+        Time.Step(Frame);
+        Assert.Equal("Red wins", GameObject.Find("UI Root/BattleEndUI/Title").GetComponent<UILabel>().text);
     }
 
     [Fact]

@@ -200,6 +200,18 @@ public class CharacterTests
         Assert.Equal(hud.Find("Bar").position, hud.Find("Prop 1010").position);
     }
 
+    // Weather has no owning player: its tag names the weather alone.
+    [Fact]
+    public void AMoveMeetingWeatherTagsTheWeatherByName()
+    {
+        Server server = Battle();
+        server.SendMove(0, 0, ENM_EVENT_ID.EVENT_PLANE_MOVE, ENM_ITEM_FLAG.EITEM_FLAG_WEATHER, ZalnoMexMacros.EITEMW_ID_RAIN_STORM, new[] { 2, 2 }, new[] { 2, 2, 3, 2 });
+        Run(1f);
+        Transform tag = GameObject.Find("/BattleUI/Prop").transform.Find("Tag");
+        Assert.True(tag.gameObject.activeSelf);
+        Assert.Equal("Rain Storm", tag.GetComponent<UILabel>().text);
+    }
+
     [Fact]
     public void QueuesPlayInOrderAndOnePlayedWhileAnotherRunsWaits()
     {
