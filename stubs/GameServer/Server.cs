@@ -147,9 +147,7 @@ namespace GameServer
                     tempPlayer.astPlaneInfo[k].stPosInfo.chYPos = (sbyte)(HANGAR[i, 1] + k / 2);
                 }
             }
-            tempStart.stWaitInfo.chSeatID = (sbyte)varFirstSeat;
-            tempStart.stWaitInfo.chTime = CLIENT_TIME;
-            tempStart.stTimeOutInfo.nAllClientTime = CLIENT_TIME;
+            SetWait(tempStart.stWaitInfo, tempStart.stTimeOutInfo, varFirstSeat);
             tempStart.iLeftTime = varLeftTime;
             Send(ZalnoMexMacros.ID_SO_NOTIFY_START, delegate(USOMsgTVValue varValue) { varValue.stNotifyStart = tempStart; });
         }
@@ -226,9 +224,7 @@ namespace GameServer
             tempUse.stResultInfo.chSeatID = (sbyte)varSeat;
             SetEvent(tempUse.stResultInfo.astEventinfo[0], ENM_EVENT_ID.EVENT_ITEM_CATCH, ZalnoMexMacros.EFFECT_PLANE, PlaneEvent(varTarget, varPlane, varX, varY));
             tempUse.stResultInfo.chEventNum = 1;
-            tempUse.stWaitInfo.chSeatID = (sbyte)varSeat;
-            tempUse.stWaitInfo.chTime = CLIENT_TIME;
-            tempUse.stTimeOutInfo.nAllClientTime = CLIENT_TIME;
+            SetWait(tempUse.stWaitInfo, tempUse.stTimeOutInfo, varSeat);
             Send(ZalnoMexMacros.ID_SO_NOTIFY_USEITEM, delegate(USOMsgTVValue varValue) { varValue.stNotifyUseItem = tempUse; });
         }
 
@@ -237,9 +233,7 @@ namespace GameServer
         {
             CNotifyDoResult tempResult = new CNotifyDoResult();
             tempResult.construct();
-            tempResult.stWaitInfo.chSeatID = (sbyte)varSeat;
-            tempResult.stWaitInfo.chTime = CLIENT_TIME;
-            tempResult.stTimeOutInfo.nAllClientTime = CLIENT_TIME;
+            SetWait(tempResult.stWaitInfo, tempResult.stTimeOutInfo, varSeat);
             Send(ZalnoMexMacros.ID_SO_NOTIFY_DO_RESULT, delegate(USOMsgTVValue varValue) { varValue.stCNotifyDoResult = tempResult; });
         }
 
@@ -282,6 +276,14 @@ namespace GameServer
                 tempPlane.astPlaneInfo[0].stPosInfo.chYPos = tempPlane.astPosInfo[tempPosNum - 1].chYPos;
             }
             return tempPlane;
+        }
+
+        /// <summary>Whose turn it is next, with the client time-out.</summary>
+        private static void SetWait(TNextInfo varWait, TTimeOutInfo varTimeOut, int varSeat)
+        {
+            varWait.chSeatID = (sbyte)varSeat;
+            varWait.chTime = CLIENT_TIME;
+            varTimeOut.nAllClientTime = CLIENT_TIME;
         }
 
         private static void SetEvent(TEventInfo varEvent, ENM_EVENT_ID varID, int varEffect, tsf4g_csharp_interface varValue)
