@@ -18,22 +18,17 @@ namespace BELRODEX
                 return;
             }
             CNotifyFinish tempInfo = tempModel.pFinishData;
-            UIHelper.SetLabelText(transform, "Title", string.Format(Localization.Get("Battle end 1"), GetColorName(tempInfo.chWhoWin, AirplaneColor.Red)));
+            // A winner with no colour is red, as the banner falls back.
+            AirplaneColor tempWinner = PlaneCharacterManager.GetColor(tempInfo.chWhoWin);
+            UIHelper.SetLabelText(transform, "Title", string.Format(Localization.Get("Battle end 1"), tempWinner == AirplaneColor.Null ? AirplaneColor.Red : tempWinner));
             TBalanceInfo tempBalance = tempInfo.stBalanceInfo;
             for (int i = 0; i < tempBalance.chSeatNum && i < tempBalance.astPlayerBalanceInfo.Length; i++)
             {
                 TPlayerBalanceInfo tempRow = tempBalance.astPlayerBalanceInfo[i];
                 UIHelper.SetActiveState(transform, "Row_" + i, true);
                 UIHelper.SetLabelText(transform, "Row_" + i + "/Label", string.Format(Localization.Get("Battle end 2"),
-                    GetColorName(tempRow.chSeatID, AirplaneColor.Null), tempRow.nArriveNum, tempRow.nMaxPlaneNum));
+                    PlaneCharacterManager.GetColor(tempRow.chSeatID), tempRow.nArriveNum, tempRow.nMaxPlaneNum));
             }
-        }
-
-        /// <summary>The seat's colour; varFallback when no player sits there (red for the winner, as the banner falls back).</summary>
-        private string GetColorName(int varSeatID, AirplaneColor varFallback)
-        {
-            Player tempPlayer = PlayerManager.GetSingleton().GetPlayerBySeatID(varSeatID);
-            return (tempPlayer == null ? varFallback : tempPlayer.pColor).ToString();
         }
 
         private void OnClose(GameObject varObj)
