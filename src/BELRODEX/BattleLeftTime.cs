@@ -51,13 +51,13 @@ namespace BELRODEX
         /** 倒计时 */
         private void Countdown()
         {
-            // At zero the repeat is cancelled, but the label still shows the value on this tick.
+            // At zero the repeat is cancelled and the time is hidden.
             if (LeftTime <= 0)
             {
                 CancelInvoke("Countdown");
                 Active(false);
             }
-            if (LeftTime > 180)
+            else if (LeftTime > 180)
             {
                 Active(false); 
             }

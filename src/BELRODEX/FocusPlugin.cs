@@ -74,7 +74,7 @@ namespace BELRODEX
         {
             // Moves only while time remains, so the last step can slightly overshoot by up to one
             // frame's movement.
-            if (MoveTime > 0)
+            if (MoveTime > 0 && CameraController.GetInstance() != null)
             {
                 MoveTime -= Time.deltaTime;
                 Vector3 Movement = (MoveDirection * DeltaMove * Time.deltaTime);

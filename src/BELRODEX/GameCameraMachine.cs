@@ -61,6 +61,7 @@ namespace BELRODEX
 
         void OnDestroy()
         {
+            LevelLoadedListener -= ((MovieCamera)mStates[typeof(MovieCamera).Name]).OnLevelLoaded;
             if (Instance == this)
             {
                 Instance = null;

@@ -10,8 +10,8 @@ namespace BELRODEX
         private AnimatorData mAnimatorData;
 
         /// <summary>
-        /// Subscribes to the static level-loaded event on construction and never unsubscribes, so
-        /// each instance stays reachable from it.
+        /// Subscribes to the static level-loaded event on construction; the machine that owns it
+        /// unsubscribes it when destroyed.
         /// </summary>
         public MovieCamera(string name)
             : base(name)

@@ -69,6 +69,8 @@ namespace BELRODEX
                 return;
             }
 
+            // Pinches ease from the camera's own field of view.
+            TargetFOV = StoredCamera.fieldOfView;
             // Jumps to height 10 straight down first, keeping the current yaw, so the tweens start
             // from a known pose.
             StoredCamera.transform.position = new Vector3(0, 10, 0);

@@ -68,8 +68,7 @@ namespace BELRODEX
         {
             base.Excute();
             // Only this branch waits for the hit animation; if the motion or its clip is missing,
-            // nothing is scheduled and OnOneBehaviourFinish is never called, so the queue does not
-            // advance.
+            // the piece moves and the step ends at once.
             if (m_BelongTo.Character != null && m_BelongTo.Character.MotionMachine != null && m_BelongTo.Character.MotionCrossfader != null)
             {
                 Motion motion = m_BelongTo.Character.MotionMachine.GetMotion(RoleMotionType.RMT_BeAttack);
@@ -79,6 +78,10 @@ namespace BELRODEX
                     // the piece at 1.7 s, after the hit animation has played out.
                     GTimer.In(motion.GetAnimationClip().length + 0.5f, OnPlayBeAttackFinish);
                     m_BelongTo.Character.MotionCrossfader.Play(motion);
+                }
+                else
+                {
+                    OnPlayBeAttackFinish();
                 }
             }
             else
@@ -129,7 +132,7 @@ namespace BELRODEX
         {
             base.Excute();
             // Same shape as BeAttackAndFlashMove but with no move; a missing motion or clip here
-            // also leaves the queue without a finish call.
+            // also ends the step at once.
             if (m_BelongTo.Character != null && m_BelongTo.Character.MotionMachine != null && m_BelongTo.Character.MotionCrossfader != null)
             {
                 Motion motion = m_BelongTo.Character.MotionMachine.GetMotion(RoleMotionType.RMT_BeAttack);
@@ -139,6 +142,10 @@ namespace BELRODEX
                     // the clip ends.
                     GTimer.In(motion.GetAnimationClip().length, OnPlayBeAttackFinish);
                     m_BelongTo.Character.MotionCrossfader.Play(motion, true);
+                }
+                else
+                {
+                    OnPlayBeAttackFinish();
                 }
             }
             else

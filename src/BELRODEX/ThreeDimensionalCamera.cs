@@ -88,6 +88,7 @@ namespace BELRODEX
             {
                 return;
             }
+            TargetFOV = StoredCamera.fieldOfView;
             
             GameCameraState lastState = GameCameraMachine.Instance.GetLastState() as GameCameraState;
             if(lastState != null && lastState.pStateName.Equals(typeof(PlaneCamera).Name)) {
@@ -166,7 +167,7 @@ namespace BELRODEX
             {
                 return;
             }
-            iTween.PunchPosition(StoredCamera.gameObject, ShakeDir, ShakeTime);
+            iTween.PunchPosition(StoredCamera.gameObject, dir, time);
         }
     }
 }

@@ -59,12 +59,14 @@ namespace BELRODEX
             UIHelper.SetActiveState(transform, "Label_One", true);
             UIHelper.SetActiveState(transform, "MillionaireMode", false);
             UIHelper.SetActiveState(transform, "Mode_1", true);
+            UIHelper.SetActiveState(transform, "Mode_2", false);
         }
 
         private void MillionaireMode(GameObject varObj)
         {
             UIHelper.SetActiveState(transform, "Label_One", true);
             UIHelper.SetActiveState(transform, "MillionaireMode", false);
+            UIHelper.SetActiveState(transform, "Mode_1", false);
             UIHelper.SetActiveState(transform, "Mode_2", true);
         }
 

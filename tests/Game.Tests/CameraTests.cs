@@ -148,8 +148,9 @@ public class CameraTests : IDisposable
         Camera cam = Rig();
         FingerGestures.Pinch(1);
         float half = ZoomFor(cam, 0.1f);
-        Assert.InRange(half, 20.5f, 37.5f);
-        Assert.Equal(20f, ZoomFor(cam, 2));
+        Assert.InRange(half, 23.5f, 37.5f);
+        // The first pinch eases from the view's own 38 degrees, 15 a centimetre.
+        Assert.Equal(23f, ZoomFor(cam, 2));
 
         FingerGestures.Pinch(-3);
         Assert.Equal(38f, ZoomFor(cam, 2));

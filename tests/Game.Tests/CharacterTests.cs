@@ -299,6 +299,16 @@ public class CharacterTests
     }
 
     [Fact]
+    public void AHitStepWithoutItsClipEndsAtOnce()
+    {
+        BELRODEXCharacter plane = NewPlane();
+        plane.MotionMachine.GetMotion(RoleMotionType.RMT_BeAttack).Clip = null;
+        plane.Performer.Play(Queue(new BeAttack(), new BeAttackAndFlashMove(new Vector3(0, 0, 4))));
+        Assert.Null(plane.Performer.CurrentQueue);
+        Assert.Equal(new Vector3(0, 0, 4), plane.transform.position);
+    }
+
+    [Fact]
     public void ACommandStepWithoutItsMotionStalls()
     {
         BELRODEXCharacter plane = NewPlane();

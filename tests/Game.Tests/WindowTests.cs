@@ -102,12 +102,17 @@ public class WindowTests : System.IDisposable
         Assert.Equal(new Vector3(0, -264, 0), view.Find("Mode_2/ClassicMode/204").localPosition);
         Assert.False(Shown(view, "Mode_1/ClassicMode/clone"));
         Assert.False(Shown(view, "MillionaireMode"));
+        Assert.False(Shown(view, "Mode_2"));
 
-        UIHelper.SetActiveState(view, "Mode_2", false);
+        // Each tab shows its own mode only.
         Tap(view, "RuleDescription/Tab2");
         Assert.True(Shown(view, "Mode_2"));
+        Assert.False(Shown(view, "Mode_1"));
         Assert.True(view.Find("RuleDescription/Tab2").GetComponent<UIToggle>().value);
         Assert.False(view.Find("RuleDescription/Tab1").GetComponent<UIToggle>().value);
+        Tap(view, "RuleDescription/Tab1");
+        Assert.True(Shown(view, "Mode_1"));
+        Assert.False(Shown(view, "Mode_2"));
 
         Assert.True(Closes(view, "CloseBtn"));
     }
