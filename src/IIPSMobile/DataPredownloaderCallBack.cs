@@ -27,7 +27,15 @@ namespace IIPSMobile
 
 		public IntPtr mCallBack = IntPtr.Zero;
         private IntPtr pManagedObject = IntPtr.Zero;
+        [ThreadStatic]
         static private IIPSMobileDataPreDownloadCallBackInterface mImpCB;
+        // Native code keeps the function pointers for as long as it runs, so their delegates must
+        // live as long: one set for every instance.
+        static private readonly OnGetNewPreDownloadInfoFunc sOnGetNewPreDownloadInfo = OnGetNewPreDownloadInfo;
+        static private readonly OnPreDownloadProgressFunc sOnPreDownloadProgress = OnPreDownloadProgress;
+        static private readonly OnPreDownloadErrorFunc sOnPreDownloadError = OnPreDownloadError;
+        static private readonly OnPreDownloadSuccessFunc sOnPreDownloadSuccess = OnPreDownloadSuccess;
+        static private readonly OnPreDownloadStopSuccessFunc sOnPreDownloadStopSuccess = OnPreDownloadStopSuccess;
         public DataPredownloaderCallBack(IIPSMobileDataPreDownloadCallBackInterface imp)
         {
             // The handle keeps the implementation alive while native code holds its address. It
@@ -53,7 +61,7 @@ namespace IIPSMobile
         {
             // The handle is passed as the context that comes back as the first argument of every
             // callback. This must run before InitDataPreDownloader, which is given mCallBack.
-            mCallBack = CreateDataPredownloaderCallBack(OnGetNewPreDownloadInfo, OnPreDownloadProgress, OnPreDownloadError, OnPreDownloadSuccess, OnPreDownloadStopSuccess, pManagedObject);
+            mCallBack = CreateDataPredownloaderCallBack(sOnGetNewPreDownloadInfo, sOnPreDownloadProgress, sOnPreDownloadError, sOnPreDownloadSuccess, sOnPreDownloadStopSuccess, pManagedObject);
         }
 
         public void DeleteCppDataPredownloaderoCallBack()
@@ -72,8 +80,8 @@ namespace IIPSMobile
 		[MonoPInvokeCallback(typeof(OnGetNewPreDownloadInfoFunc))]
 		static public void OnGetNewPreDownloadInfo(IntPtr callback,  IntPtr newVersionInfo)
 		{	
-			// mImpCB is static, so it holds whichever implementation received the most recent
-			// callback across all instances.
+			// mImpCB is per thread, so it holds the implementation of the callback running on this
+			// thread, even while another instance's callback runs on another.
 			mImpCB =(IIPSMobileDataPreDownloadCallBackInterface)(((GCHandle)callback).Target);
 			
 			// Copies the struct out of native memory. NEWPREDOWNLOADINFO must match the native
