@@ -276,7 +276,7 @@ public class TEventValueCast : tsf4g_csharp_interface
 		}
 		for (int i = 0; i < nSkillNum; i++)
 		{
-			iRet = destBuf.sprintf("{0:d}", SkillID[i]);
+			iRet = destBuf.sprintf("{0:d} ", SkillID[i]);
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
 			{
 				return iRet;

@@ -585,7 +585,7 @@ namespace ZalnoMex
 
             for (int i0 = 0; i0 < nItemNum; ++ i0)
             {
-                iRet = destBuf.sprintf( "{0:d}", ItemList[i0] );
+                iRet = destBuf.sprintf( "{0:d} ", ItemList[i0] );
                 if( iRet != TdrError.ErrorType.TDR_NO_ERROR )
                 {
                     return iRet;

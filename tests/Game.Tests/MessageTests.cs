@@ -246,6 +246,8 @@ public class MessageTests
 		CNotifyStart start = StartNotice();
 		start.nPlayerNum = 1;
 		start.stWaitInfo.chSeatID = -1;
+		start.astPlayerInfo[0].nItemNum = 2;
+		start.astPlayerInfo[0].ItemList[1] = 1010;
 		msg.stValue.stNotifyStart = start;
 
 		string text = "";
@@ -258,7 +260,7 @@ public class MessageTests
 		Assert.Equal("    [nPlayerNum] 1", lines[4]);
 		Assert.Equal("    [astPlayerInfo][0]", lines[5]);
 		Assert.Contains("                [nDirect] 258", lines);
-		Assert.Contains("        [ItemList][1] 1000", lines);
+		Assert.Contains("        [ItemList][2] 1000 1010 ", lines);
 		Assert.Contains("        [chSeatID] 0xff", lines);
 		Assert.Equal("    [iLeftTime] 180", lines[lines.Length - 2]);
 
@@ -266,6 +268,14 @@ public class MessageTests
 		frame.szBuf = new sbyte[] { 1, -2, 3 };
 		Assert.Equal(ErrorType.TDR_NO_ERROR, frame.visualize(ref text, -1, ';'));
 		Assert.StartsWith("[nGameDataLen] 0;[szBuf][3] 0x010xfe0x03;[chSeatID] 0x00;[stValue];[iType] 0;", text);
+
+		TEventValueCast cast = new TEventValueCast();
+		cast.nSkillNum = 2;
+		cast.SkillID[0] = 7;
+		cast.SkillID[1] = 8;
+		text = "";
+		Assert.Equal(ErrorType.TDR_NO_ERROR, cast.visualize(ref text, -1, ';'));
+		Assert.Contains("[SkillID][2] 7 8 ;", text);
 	}
 
 	[Fact]
