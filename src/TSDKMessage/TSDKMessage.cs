@@ -543,10 +543,9 @@ namespace TSDKMessage
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
 		public char[] szEventName;
 		/// <summary>
-		/// This count is private, so callers can read only the pair array, not how many pairs are
-		/// valid.
+		/// How many of the pairs are valid.
 		/// </summary>
-		private int nEventNum;	   //查询得PAIR数目
+		public int nEventNum;	   //查询得PAIR数目
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
 		public stEventPair[] stEventPairs;
 	};
