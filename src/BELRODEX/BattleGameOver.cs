@@ -60,11 +60,11 @@ namespace BELRODEX
             Play(whoWin);
         }
 
-        public void Play(AirplaneColor tempClor)
+        public void Play(AirplaneColor varColor)
         {
             // Unknown colours keep the red texture.
             Texture mTexture = Red;
-            switch (tempClor)
+            switch (varColor)
             { 
                 case AirplaneColor.Red:
                     mTexture = Red;

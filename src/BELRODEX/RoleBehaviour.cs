@@ -276,10 +276,10 @@ namespace BELRODEX
             // owns this queue.
             ChessboardController.Instance.PutPropsEffect(m_effectGrid, PlayerManager.GetSingleton().pHero.pColor, m_effectName);
             // The step ends after m_elapseTime seconds no matter how long the effect itself lasts.
-            GTimer.In(m_elapseTime, OnPlayBeAttackFinish);
+            GTimer.In(m_elapseTime, OnPlayEffectFinish);
         }
 
-        private void OnPlayBeAttackFinish()
+        private void OnPlayEffectFinish()
         {
             if(m_showAvatar && null !=m_plane)
             {

@@ -101,9 +101,9 @@ namespace BELRODEX
 
                 // The camera first goes straight above the origin at height 14, and the position
                 // is forced before the tween starts.
-                Vector3 distance = new Vector3(0, 14, 0);
-                GameCameraMachine.Instance.ForceCameraPosition(distance);
-                iTween.MoveTo(StoredCamera.gameObject, iTween.Hash("position", distance, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine
+                Vector3 position = new Vector3(0, 14, 0);
+                GameCameraMachine.Instance.ForceCameraPosition(position);
+                iTween.MoveTo(StoredCamera.gameObject, iTween.Hash("position", position, "time", 0.5f, "easetype", iTween.EaseType.easeInOutSine
                     , "oncomplete", "OnGameObjMsg", "oncompleteparams", "On3DCameraTranslatePosEnd"));
 
                 // Both handlers remove themselves through ListenForCamera.Instance without a null

@@ -45,8 +45,8 @@ namespace BELRODEX
 
             // Both modes are built once, when the window starts. Tab handlers only toggle
             // visibility and never rebuild rows.
-            SetData(GetMode1DataByIndex(1), 1);
-            SetData(GetMode1DataByIndex(2), 2);
+            SetData(GetModeDataByIndex(1), 1);
+            SetData(GetModeDataByIndex(2), 2);
         }
 
         private void CloseBtn(GameObject varObj)
@@ -70,14 +70,14 @@ namespace BELRODEX
             UIHelper.SetActiveState(transform, "Mode_2", true);
         }
 
-        private void SetData(RuleConfigData varData, int varModelIndex)
+        private void SetData(RuleConfigData varData, int varModeIndex)
         {
             // With no data for this mode, its panel is hidden and the shared notice is shown with
             // the no-rules text instead of rows.
             if (varData == null)
             {
                 UIHelper.SetLabelText(transform, "MillionaireMode/Label_Three", Localization.Get("SystemSetting text 25"));
-                UIHelper.SetActiveState(transform, "Mode_" + varModelIndex, false);
+                UIHelper.SetActiveState(transform, "Mode_" + varModeIndex, false);
                 UIHelper.SetActiveState(transform, "MillionaireMode", true);
                 UIHelper.SetActiveState(transform, "Label_One", false);
                 return;
@@ -85,7 +85,7 @@ namespace BELRODEX
 
             // The "clone" child is a template. Each copy becomes a sibling of it under
             // ClassicMode, and the template itself is never filled.
-            Transform tempParentTran = transform.Find("Mode_" + varModelIndex + "/ClassicMode/clone");
+            Transform tempParentTran = transform.Find("Mode_" + varModeIndex + "/ClassicMode/clone");
             float tempTotalHeight = 0;
             for (int i = 0; i < varData.descList.Count; i++)
             {
@@ -106,11 +106,11 @@ namespace BELRODEX
                 // directly under the one before.
                 tempObj.transform.localPosition = new Vector3(0, -tempTotalHeight, 0);
 
-                UIHelper.SetLabelText(transform, "Mode_" + varModelIndex + "/ClassicMode/" + tempDescList.id + "/Label_Two", tempDescList.title);
-                UIHelper.SetLabelText(transform, "Mode_" + varModelIndex + "/ClassicMode/" + tempDescList.id + "/Label_Three", tempDescList.desco);
+                UIHelper.SetLabelText(transform, "Mode_" + varModeIndex + "/ClassicMode/" + tempDescList.id + "/Label_Two", tempDescList.title);
+                UIHelper.SetLabelText(transform, "Mode_" + varModeIndex + "/ClassicMode/" + tempDescList.id + "/Label_Three", tempDescList.desco);
 
 
-                Transform tempDescoObj = transform.Find("Mode_" + varModelIndex + "/ClassicMode/" + tempDescList.id + "/Label_Three");
+                Transform tempDescoObj = transform.Find("Mode_" + varModeIndex + "/ClassicMode/" + tempDescList.id + "/Label_Three");
                 // If the description label is not found, no height is added and the next row
                 // overlaps this one.
                 if (tempDescoObj != null)
@@ -135,7 +135,7 @@ namespace BELRODEX
         /// Returns the first entry whose modeid matches, or null when the config list is null or
         /// has no match. A null result makes SetData show the no-rules notice.
         /// </summary>
-        private RuleConfigData GetMode1DataByIndex(int varIndex)
+        private RuleConfigData GetModeDataByIndex(int varIndex)
         {
             if (mRuleConfigData != null)
             {

@@ -51,17 +51,17 @@ namespace ZalnoMex
         /// </summary>
         public TdrError.ErrorType Encode(ref byte[] buffer, ref int usedSize)
         {
-            int usedSize2 = 0;
+            int bodySize = 0;
             // Scratch space of 256 * 128 - 2 = 32766 bytes for the body. The largest body
             // therefore gives a frame of 32768 bytes before the Int16 cast.
-            byte[] buffer2 = new byte[ZalnoMexMacros.MAX_ERROR_DESC_LEN * 128 - 2];
+            byte[] bodyBuffer = new byte[ZalnoMexMacros.MAX_ERROR_DESC_LEN * 128 - 2];
 
-            TdrError.ErrorType iRet = pack(ref buffer2, ZalnoMexMacros.MAX_ERROR_DESC_LEN * 128 - 2, ref usedSize2, 0);
+            TdrError.ErrorType iRet = pack(ref bodyBuffer, ZalnoMexMacros.MAX_ERROR_DESC_LEN * 128 - 2, ref bodySize, 0);
             if (TdrError.ErrorType.TDR_NO_ERROR == iRet)
             {
                 // On success usedSize counts the prefix. On failure it is set to 0 and nothing is
                 // written to buffer.
-                usedSize = usedSize2 + 2;
+                usedSize = bodySize + 2;
 
                 //包头，用于标识包的字节数，无符号短整型
                 Int16 hostOrder = (Int16)usedSize;
@@ -80,7 +80,7 @@ namespace ZalnoMex
                 // The body is copied in starting at offset 2, right after the two-byte prefix.
                 for (int i = 2; i < usedSize; ++i)
                 {
-                    buffer[i] = buffer2[i - 2];
+                    buffer[i] = bodyBuffer[i - 2];
                 }
             }
             else

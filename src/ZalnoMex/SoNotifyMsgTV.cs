@@ -95,11 +95,11 @@ namespace ZalnoMex
 		public TdrError.ErrorType construct(long selector)
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-			bool flag = null != tsf4g_csharp_interface;
+			tsf4g_csharp_interface csharpUnion = this.select(selector);
+			bool flag = null != csharpUnion;
 			if (flag)
 			{
-				result = tsf4g_csharp_interface.construct();
+				result = csharpUnion.construct();
 			}
 			return result;
 		}
@@ -151,13 +151,13 @@ namespace ZalnoMex
 			else
 			{
 				TdrError.ErrorType errorType = TdrError.ErrorType.TDR_NO_ERROR;
-				tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-				bool flag3 = null != tsf4g_csharp_interface;
+				tsf4g_csharp_interface csharpUnion = this.select(selector);
+				bool flag3 = null != csharpUnion;
 				// An unknown selector writes no payload bytes and still succeeds, so the output
 				// ends after the envelope header.
 				if (flag3)
 				{
-					result = tsf4g_csharp_interface.pack(ref destBuf, cutVer);
+					result = csharpUnion.pack(ref destBuf, cutVer);
 				}
 				else
 				{
@@ -205,13 +205,13 @@ namespace ZalnoMex
 			else
 			{
 				TdrError.ErrorType errorType = TdrError.ErrorType.TDR_NO_ERROR;
-				tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-				bool flag3 = null != tsf4g_csharp_interface;
+				tsf4g_csharp_interface csharpUnion = this.select(selector);
+				bool flag3 = null != csharpUnion;
 				// An unknown selector consumes nothing, so any bytes left over from an
 				// unrecognised payload stay unread.
 				if (flag3)
 				{
-					result = tsf4g_csharp_interface.unpack(ref srcBuf, cutVer);
+					result = csharpUnion.unpack(ref srcBuf, cutVer);
 				}
 				else
 				{
@@ -260,11 +260,11 @@ namespace ZalnoMex
 			else
 			{
 				TdrError.ErrorType errorType = TdrError.ErrorType.TDR_NO_ERROR;
-				tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-				bool flag3 = null != tsf4g_csharp_interface;
+				tsf4g_csharp_interface csharpUnion = this.select(selector);
+				bool flag3 = null != csharpUnion;
 				if (flag3)
 				{
-					result = tsf4g_csharp_interface.load(ref srcBuf, cutVer);
+					result = csharpUnion.load(ref srcBuf, cutVer);
 				}
 				else
 				{
@@ -291,11 +291,11 @@ namespace ZalnoMex
 		public TdrError.ErrorType visualize(long selector, ref TdrVisualBuf destBuf, int indent, char separator)
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-			bool flag = null != tsf4g_csharp_interface;
+			tsf4g_csharp_interface csharpUnion = this.select(selector);
+			bool flag = null != csharpUnion;
 			if (flag)
 			{
-				result = tsf4g_csharp_interface.visualize(ref destBuf, indent, separator);
+				result = csharpUnion.visualize(ref destBuf, indent, separator);
 			}
 			return result;
 		}

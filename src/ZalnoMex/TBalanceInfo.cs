@@ -32,17 +32,17 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrWriteBuf hsb = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.pack(ref hsb, cutVer);
+            iRet = this.pack(ref destBuf, cutVer);
 
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet)
             {
                 // The buffer and used size are handed back only on success; on failure the
                 // caller's usedSize is left unchanged.
-                buffer = hsb.getBeginPtr();
-                usedSize = hsb.getUsedSize();
+                buffer = destBuf.getBeginPtr();
+                usedSize = destBuf.getUsedSize();
             }
 
             return iRet;
@@ -119,13 +119,13 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.unpack(ref hsb, cutVer);
+            iRet = this.unpack(ref srcBuf, cutVer);
             // Unlike pack, usedSize is set even when decoding fails, giving the number of bytes
             // consumed before the error.
-            usedSize = hsb.getUsedSize();
+            usedSize = srcBuf.getUsedSize();
 
             return iRet;
         }
@@ -191,11 +191,11 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.load(ref hsb, cutVer);
-            usedSize = hsb.getUsedSize();
+            iRet = this.load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
 
             return iRet;
         }
@@ -259,10 +259,10 @@ namespace ZalnoMex
 
         public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
         {
-            tsf4g_tdr_csharp.TdrVisualBuf jsb = new tsf4g_tdr_csharp.TdrVisualBuf();
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref jsb, indent, separator);
+            tsf4g_tdr_csharp.TdrVisualBuf destBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref destBuf, indent, separator);
 
-            buffer = jsb.getVisualBuf();
+            buffer = destBuf.getVisualBuf();
             return iRet;
         }
 
@@ -312,9 +312,9 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(hsb, ref sizeInfo);
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
             return iRet;
         }
 
@@ -374,15 +374,15 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrWriteBuf hsb = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.pack(ref hsb, cutVer);
+            iRet = this.pack(ref destBuf, cutVer);
 
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet)
             {
-                buffer = hsb.getBeginPtr();
-                usedSize = hsb.getUsedSize();
+                buffer = destBuf.getBeginPtr();
+                usedSize = destBuf.getUsedSize();
             }
 
             return iRet;
@@ -456,11 +456,11 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.unpack(ref hsb, cutVer);
-            usedSize = hsb.getUsedSize();
+            iRet = this.unpack(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
 
             return iRet;
         }
@@ -528,11 +528,11 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.load(ref hsb, cutVer);
-            usedSize = hsb.getUsedSize();
+            iRet = this.load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
 
             return iRet;
         }
@@ -589,10 +589,10 @@ namespace ZalnoMex
 
         public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
         {
-            tsf4g_tdr_csharp.TdrVisualBuf jsb = new tsf4g_tdr_csharp.TdrVisualBuf();
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref jsb, indent, separator);
+            tsf4g_tdr_csharp.TdrVisualBuf destBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref destBuf, indent, separator);
 
-            buffer = jsb.getVisualBuf();
+            buffer = destBuf.getVisualBuf();
             return iRet;
         }
 
@@ -657,9 +657,9 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(hsb, ref sizeInfo);
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
             return iRet;
         }
 
@@ -724,15 +724,15 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrWriteBuf hsb = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.pack(ref hsb, cutVer);
+            iRet = this.pack(ref destBuf, cutVer);
 
             if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR == iRet)
             {
-                buffer = hsb.getBeginPtr();
-                usedSize = hsb.getUsedSize();
+                buffer = destBuf.getBeginPtr();
+                usedSize = destBuf.getUsedSize();
             }
 
             return iRet;
@@ -829,11 +829,11 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.unpack(ref hsb, cutVer);
-            usedSize = hsb.getUsedSize();
+            iRet = this.unpack(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
 
             return iRet;
         }
@@ -919,11 +919,11 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
             tsf4g_tdr_csharp.TdrError.ErrorType iRet;
-            iRet = this.load(ref hsb, cutVer);
-            usedSize = hsb.getUsedSize();
+            iRet = this.load(ref srcBuf, cutVer);
+            usedSize = srcBuf.getUsedSize();
 
             return iRet;
         }
@@ -1008,10 +1008,10 @@ namespace ZalnoMex
 
         public tsf4g_tdr_csharp.TdrError.ErrorType visualize(ref string buffer, int indent, char separator)
         {
-            tsf4g_tdr_csharp.TdrVisualBuf jsb = new tsf4g_tdr_csharp.TdrVisualBuf();
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref jsb, indent, separator);
+            tsf4g_tdr_csharp.TdrVisualBuf destBuf = new tsf4g_tdr_csharp.TdrVisualBuf();
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.visualize(ref destBuf, indent, separator);
 
-            buffer = jsb.getVisualBuf();
+            buffer = destBuf.getVisualBuf();
             return iRet;
         }
 
@@ -1077,9 +1077,9 @@ namespace ZalnoMex
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
             }
 
-            tsf4g_tdr_csharp.TdrReadBuf hsb = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
+            tsf4g_tdr_csharp.TdrReadBuf srcBuf = new tsf4g_tdr_csharp.TdrReadBuf(ref buffer, size);
 
-            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(hsb, ref sizeInfo);
+            tsf4g_tdr_csharp.TdrError.ErrorType iRet = this.getSizeInfo(srcBuf, ref sizeInfo);
             return iRet;
         }
 

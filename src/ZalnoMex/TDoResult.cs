@@ -26,15 +26,15 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
-			tsf4g_tdr_csharp.TdrWriteBuf srcBuf = new tsf4g_tdr_csharp.TdrWriteBuf (ref buffer, size) ;
+			tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf (ref buffer, size) ;
 
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = pack(ref srcBuf, cutVer) ;
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = pack(ref destBuf, cutVer) ;
 			// buffer and usedSize are updated only on success. On error the caller's usedSize
 			// keeps its previous value.
 			if (ret == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 			{
-				buffer = srcBuf.getBeginPtr();
-				usedSize = srcBuf.getUsedSize();
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
 			}
 
 			return ret;
@@ -370,13 +370,13 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
-			tsf4g_tdr_csharp.TdrWriteBuf srcBuf = new tsf4g_tdr_csharp.TdrWriteBuf (ref buffer, size) ;
+			tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf (ref buffer, size) ;
 
-			tsf4g_tdr_csharp.TdrError.ErrorType ret = pack(ref srcBuf, cutVer) ;
+			tsf4g_tdr_csharp.TdrError.ErrorType ret = pack(ref destBuf, cutVer) ;
 			if (ret == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 			{
-				buffer = srcBuf.getBeginPtr();
-				usedSize = srcBuf.getUsedSize();
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
 			}
 
 			return ret;
@@ -757,12 +757,12 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
-			tsf4g_tdr_csharp.TdrWriteBuf srcBuf = new tsf4g_tdr_csharp.TdrWriteBuf (ref buffer, size);
-			tsf4g_tdr_csharp.TdrError.ErrorType ret= pack(selector, ref srcBuf, cutVer) ;
+			tsf4g_tdr_csharp.TdrWriteBuf destBuf = new tsf4g_tdr_csharp.TdrWriteBuf (ref buffer, size);
+			tsf4g_tdr_csharp.TdrError.ErrorType ret= pack(selector, ref destBuf, cutVer) ;
 			if (ret == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
 			{
-				buffer = srcBuf.getBeginPtr();
-				usedSize = srcBuf.getUsedSize();
+				buffer = destBuf.getBeginPtr();
+				usedSize = destBuf.getUsedSize();
 			}
 			return ret;
 		}

@@ -63,10 +63,10 @@ namespace ZalnoMex
 		public TdrError.ErrorType construct(long selector)
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-			if (null != tsf4g_csharp_interface)
+			tsf4g_csharp_interface csharpUnion = this.select(selector);
+			if (null != csharpUnion)
 			{
-				result = tsf4g_csharp_interface.construct();
+				result = csharpUnion.construct();
 			}
 			return result;
 		}
@@ -81,10 +81,10 @@ namespace ZalnoMex
 			{
 				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
-			tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-			if (null != tsf4g_csharp_interface)
+			tsf4g_csharp_interface csharpUnion = this.select(selector);
+			if (null != csharpUnion)
 			{
-				return tsf4g_csharp_interface.pack(ref destBuf, cutVer);
+				return csharpUnion.pack(ref destBuf, cutVer);
 			}
 			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
@@ -99,10 +99,10 @@ namespace ZalnoMex
 			{
 				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
-			tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-			if (null != tsf4g_csharp_interface)
+			tsf4g_csharp_interface csharpUnion = this.select(selector);
+			if (null != csharpUnion)
 			{
-				return tsf4g_csharp_interface.unpack(ref srcBuf, cutVer);
+				return csharpUnion.unpack(ref srcBuf, cutVer);
 			}
 			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
@@ -118,10 +118,10 @@ namespace ZalnoMex
 			{
 				return TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
-			tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-			if (null != tsf4g_csharp_interface)
+			tsf4g_csharp_interface csharpUnion = this.select(selector);
+			if (null != csharpUnion)
 			{
-				return tsf4g_csharp_interface.load(ref srcBuf, cutVer);
+				return csharpUnion.load(ref srcBuf, cutVer);
 			}
 			return TdrError.ErrorType.TDR_NO_ERROR;
 		}
@@ -129,10 +129,10 @@ namespace ZalnoMex
 		public TdrError.ErrorType visualize(long selector, ref TdrVisualBuf destBuf, int indent, char separator)
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			tsf4g_csharp_interface tsf4g_csharp_interface = this.select(selector);
-			if (null != tsf4g_csharp_interface)
+			tsf4g_csharp_interface csharpUnion = this.select(selector);
+			if (null != csharpUnion)
 			{
-				result = tsf4g_csharp_interface.visualize(ref destBuf, indent, separator);
+				result = csharpUnion.visualize(ref destBuf, indent, separator);
 			}
 			return result;
 		}
