@@ -64,7 +64,7 @@ namespace BELRODEX
                 {
                     continue;
                 }
-                GameObject prop = Object.Instantiate(prefab) as GameObject;
+                GameObject prop = Object.Instantiate(prefab);
                 prop.name = "Prop_" + items.astItemInfo[i].iItemID;
                 prop.transform.parent = grid.mObj.transform;
                 prop.transform.localPosition = Vector3.zero;
@@ -86,7 +86,7 @@ namespace BELRODEX
                 Helper.LogError("ChessboardController: no effect " + effectName);
                 return;
             }
-            GameObject effect = Object.Instantiate(prefab) as GameObject;
+            GameObject effect = Object.Instantiate(prefab);
             effect.name = effectName + "_" + color;
             effect.transform.parent = grid.mObj.transform;
             effect.transform.localPosition = Vector3.zero;

@@ -64,7 +64,7 @@ namespace BELRODEX
             }
             int tempSeat = varParam.mPlaneInfo.chSeatID;
             int tempPlane = varParam.mPlaneInfo.chPlaneID;
-            GameObject tempObj = Object.Instantiate(tempPrefab) as GameObject;
+            GameObject tempObj = Object.Instantiate(tempPrefab);
             tempObj.name = "Plane_" + tempSeat + "_" + tempPlane;
             GameObject tempBoard = GameObject.Find("/Chessboard");
             if (tempBoard != null)

@@ -96,7 +96,7 @@ namespace BELRODEX
                 {
                     continue;
                 }
-                GameObject tempObj = GameObject.Instantiate(tempParentTran.gameObject) as GameObject;
+                GameObject tempObj = GameObject.Instantiate(tempParentTran.gameObject);
                 tempObj.transform.parent = tempParentTran.parent;
                 tempObj.transform.localScale = Vector3.one;
                 // Naming the copy by id is what lets the path lookups below find it. Ids must be

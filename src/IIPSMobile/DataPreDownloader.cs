@@ -64,7 +64,7 @@ namespace IIPSMobile
 			
 			// The managed callback must exist before Init, because its native pointer is passed
 			// in.
-			mCallback = new DataPredownloaderCallBack(callback as IIPSMobileDataPreDownloadCallBackInterface);
+			mCallback = new DataPredownloaderCallBack(callback);
 			mCallback.CreateCppDataPredownloaderoCallBack();
 			// The native result is a byte, and any nonzero value counts as success.
 			return (InitDataPreDownloader(mPreDownloader, mCallback.mCallBack) > 0 ? true : false);

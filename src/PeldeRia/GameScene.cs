@@ -48,7 +48,7 @@ namespace PeldeRia
                 Log.Warning("GameScene: no view " + varPath);
                 return;
             }
-            GameObject tempObj = Object.Instantiate(tempPrefab) as GameObject;
+            GameObject tempObj = Object.Instantiate(tempPrefab);
             tempObj.name = tempPrefab.name;
             mObjects.Add(tempObj);
         }

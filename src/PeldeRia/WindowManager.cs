@@ -165,7 +165,7 @@ namespace PeldeRia
             {
                 mUIRoot = new GameObject("UI Root");
             }
-            GameObject tempView = Object.Instantiate(tempPrefab) as GameObject;
+            GameObject tempView = Object.Instantiate(tempPrefab);
             tempView.name = tempPrefab.name;
             tempView.transform.parent = mUIRoot.transform;
             return tempView;

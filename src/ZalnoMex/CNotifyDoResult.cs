@@ -58,7 +58,7 @@ namespace ZalnoMex
 				return ret;
 			}
 			
-			this.iLeftTime = (int)(-1);
+			this.iLeftTime = -1;
 			
 			return ret;
 		}

@@ -36,9 +36,9 @@ namespace ZalnoMex
         public ErrorType construct()
         {
             ErrorType ret = ErrorType.TDR_NO_ERROR;
-            chFlag = (sbyte)(0);     
+            chFlag = 0;     
             // -1 is the default before any winner is set. chFlag starts at 0.
-            chWhoWin = (sbyte)(-1);     
+            chWhoWin = -1;     
             // A failure in a nested construct stops at once, so later members keep whatever values
             // they held before.
             ret = stBalanceInfo.construct();

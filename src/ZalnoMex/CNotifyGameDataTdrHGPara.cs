@@ -33,7 +33,7 @@ namespace ZalnoMex
         {
             TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
             nGameDataLen = 0;
-            chSeatID = (sbyte)0;
+            chSeatID = 0;
             iRet = stValue.construct();
             if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
             {

@@ -22,7 +22,7 @@ namespace ZalnoMex
 		{
 			TdrError.ErrorType nRet = TdrError.ErrorType.TDR_NO_ERROR;
 
-			chRefreshType = (sbyte)(0);
+			chRefreshType = 0;
 			nRet = stItemInfo.construct();
 			if (TdrError.ErrorType.TDR_NO_ERROR != nRet)
 			{

@@ -17,7 +17,7 @@ namespace ZalnoMex
 		{
 			TdrError.ErrorType nRet = TdrError.ErrorType.TDR_NO_ERROR;
 
-			chSeatID = (sbyte)(-1);
+			chSeatID = -1;
 			iLeftTime = -1;
 			return nRet;
 		}

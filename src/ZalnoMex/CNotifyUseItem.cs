@@ -52,18 +52,18 @@ namespace ZalnoMex
 		{
 			TdrError.ErrorType ret = TdrError.ErrorType.TDR_NO_ERROR;
 
-			this.chSeatID = (sbyte)(-1);
+			this.chSeatID = -1;
 			this.iItemID = 0;
-			this.nItemIdx = (short)(0);
-			this.chDstSeatID = (sbyte)(-1);
+			this.nItemIdx = 0;
+			this.chDstSeatID = -1;
 			ret = this.stPosInfo.construct();
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
 				return ret;
 			}
 			
-			this.nBuffID = (short)(0);
-			this.nBuffNum = (short)(0);
+			this.nBuffID = 0;
+			this.nBuffNum = 0;
 			ret = this.stWaitInfo.construct();
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{
@@ -76,7 +76,7 @@ namespace ZalnoMex
 				return ret;
 			}
 			
-			this.iLeftTime = (int)(-1);
+			this.iLeftTime = -1;
 			ret = this.stResultInfo.construct();
 			if( ret != TdrError.ErrorType.TDR_NO_ERROR )
 			{

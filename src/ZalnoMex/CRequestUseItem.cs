@@ -51,19 +51,19 @@ namespace ZalnoMex
 			TdrError.ErrorType iRet = TdrError.ErrorType.TDR_NO_ERROR;
 			
 			// -1 is the default for both seat fields, unlike the 0 the constructor leaves.
-			this.chSeatID = (sbyte)-1;
+			this.chSeatID = -1;
 			
 			
-			this.chIsNoCheckItem = (sbyte)0;
+			this.chIsNoCheckItem = 0;
 			
 			
 			this.iItemID = 0;
 			
 			
-			this.nItemIdx = (short)0;
+			this.nItemIdx = 0;
 			
 			
-			this.chDstSeatID = (sbyte)-1;
+			this.chDstSeatID = -1;
 			
 			
 			// The nested position struct is reset last; if it fails, the fields above are already

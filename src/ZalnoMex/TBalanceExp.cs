@@ -27,7 +27,7 @@ namespace ZalnoMex
 		{
 			TdrError.ErrorType nRet = TdrError.ErrorType.TDR_NO_ERROR;
 
-			chSeatNum = (sbyte)(0);
+			chSeatNum = 0;
 			for (int i = 0; i < 4; ++ i)
 			{
 				nRet = astPlayerBalanceExp[i].construct();

@@ -13,8 +13,8 @@ namespace ZalnoMex
         public short  nArriveNum;
 
 
-        public static readonly uint BASEVERSION = (uint)1;
-        public static readonly uint CURRVERSION = (uint)1;
+        public static readonly uint BASEVERSION = 1;
+        public static readonly uint CURRVERSION = 1;
 
 
         public tsf4g_tdr_csharp.TdrError.ErrorType construct()
@@ -339,8 +339,8 @@ namespace ZalnoMex
         public TPlayerBalanceInfo[] astPlayerBalanceInfo;
 
 
-        public static readonly uint BASEVERSION = (uint)1;
-        public static readonly uint CURRVERSION = (uint)1;
+        public static readonly uint BASEVERSION = 1;
+        public static readonly uint CURRVERSION = 1;
 
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace ZalnoMex
             {
                 // Sized to exactly chSeatNum, so an array replaced here may hold fewer than four
                 // entries; load then grows it back to four before reading.
-                this.astPlayerBalanceInfo = new TPlayerBalanceInfo[(int)this.chSeatNum];
+                this.astPlayerBalanceInfo = new TPlayerBalanceInfo[this.chSeatNum];
                 for (int i = 0; i < this.chSeatNum; ++i)
                 {
                     this.astPlayerBalanceInfo[i] = new TPlayerBalanceInfo();
@@ -690,8 +690,8 @@ namespace ZalnoMex
         public short  nReserver2;
 
 
-        public static readonly uint BASEVERSION = (uint)1;
-        public static readonly uint CURRVERSION = (uint)1;
+        public static readonly uint BASEVERSION = 1;
+        public static readonly uint CURRVERSION = 1;
 
 
         /// <summary>
@@ -702,16 +702,16 @@ namespace ZalnoMex
         {
             tsf4g_tdr_csharp.TdrError.ErrorType iRet = tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR;
 
-            this.chSeatID = (sbyte)0;
-            this.chIsUpdateGrade = (sbyte)0;
-            this.iChgExp = (int )0;
-            this.iExp = (int )0;
+            this.chSeatID = 0;
+            this.chIsUpdateGrade = 0;
+            this.iChgExp = 0;
+            this.iExp = 0;
             // Level defaults to 1 rather than 0, so a record that has been constructed but not
             // filled still shows a valid starting level.
-            this.nSrcLevel = (short )1;
-            this.nDstLevel = (short )1;
-            this.nReserver1 = (short )0;
-            this.nReserver2 = (short )0;
+            this.nSrcLevel = 1;
+            this.nDstLevel = 1;
+            this.nReserver1 = 0;
+            this.nReserver2 = 0;
 
             return iRet;
         }

@@ -100,7 +100,7 @@ namespace ZalnoMex
 
             for (int i = 0; i < nMapSize; ++i)
             {
-                iRet = astPositionInfo[(int)i].pack(ref destBuf, cutVer);
+                iRet = astPositionInfo[i].pack(ref destBuf, cutVer);
 
                 if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
                 {
@@ -188,7 +188,7 @@ namespace ZalnoMex
 
             for (int i = 0; i < nMapSize; ++i)
             {
-                iRet = astPositionInfo[(int)i].unpack(ref srcBuf, cutVer);
+                iRet = astPositionInfo[i].unpack(ref srcBuf, cutVer);
 
                 if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
                 {
@@ -256,7 +256,7 @@ namespace ZalnoMex
             // read.
             for (int i = 0; i < 289; ++i)
             {
-                iRet = astPositionInfo[(int)i].load(ref srcBuf, cutVer);
+                iRet = astPositionInfo[i].load(ref srcBuf, cutVer);
 
                 if (iRet != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
                 {
@@ -308,7 +308,7 @@ namespace ZalnoMex
             {
                 // Null slots are skipped rather than printed, since the array is public and may be
                 // edited by callers.
-                if (astPositionInfo[(int)i] == null)
+                if (astPositionInfo[i] == null)
                 {
                     continue;
                 }
@@ -324,12 +324,12 @@ namespace ZalnoMex
                 // that mode; otherwise each nesting level adds one.
                 if (0 > indent)
             	{
-    			    iRet = astPositionInfo[(int)i].visualize(ref destBuf,
+    			    iRet = astPositionInfo[i].visualize(ref destBuf,
                         indent, separator);
                 }
                 else
                 {
-    			    iRet = astPositionInfo[(int)i].visualize(ref destBuf,
+    			    iRet = astPositionInfo[i].visualize(ref destBuf,
                         indent + 1, separator);
                 }
 

@@ -20,10 +20,10 @@ namespace ZalnoMex
 		{
 			TdrError.ErrorType nRet = TdrError.ErrorType.TDR_NO_ERROR;
 
-			chSeatID = (sbyte)(-1);
-			chTime = (sbyte)(0);
-			chSumPips = (sbyte)(0);
-			chReasonType = (sbyte)(0);
+			chSeatID = -1;
+			chTime = 0;
+			chSumPips = 0;
+			chReasonType = 0;
 			return nRet;
 		}
 

@@ -577,7 +577,7 @@ namespace ZalnoMex
             // Only the first nItemNum ints are printed as one array line, ended by the separator
             // written after the loop.
             iRet = TdrBufUtil.printArray( ref destBuf, indent, separator,
-                                                    "[ItemList]", (long)nItemNum );
+                                                    "[ItemList]", nItemNum );
             if( iRet != TdrError.ErrorType.TDR_NO_ERROR )
             {
                 return iRet;

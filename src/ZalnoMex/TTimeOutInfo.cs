@@ -18,8 +18,8 @@ namespace ZalnoMex
 		{
 			TdrError.ErrorType nRet = TdrError.ErrorType.TDR_NO_ERROR;
 
-			nAllClientTime = (short)(0);
-			nMaxShowTime = (short)(0);
+			nAllClientTime = 0;
+			nMaxShowTime = 0;
 			return nRet;
 		}
 

@@ -25,7 +25,7 @@ public static class ObjPoolController
                 }
             }
         }
-        GameObject tempCopy = (GameObject)Object.Instantiate(varTemplate);
+        GameObject tempCopy = Object.Instantiate(varTemplate);
         mTemplates[tempCopy] = varTemplate;
         return tempCopy;
     }

@@ -26,7 +26,7 @@ public class CharacterTests
     static BELRODEXCharacter Plane()
     {
         GameObject prefab = Resources.Load(PlaneCharacterManager.VIEW_KEY, typeof(GameObject)) as GameObject;
-        return (Object.Instantiate(prefab) as GameObject).GetComponent<BELRODEXCharacter>();
+        return Object.Instantiate(prefab).GetComponent<BELRODEXCharacter>();
     }
 
     static BELRODEXCharacter NewPlane()

@@ -96,7 +96,7 @@ namespace ZalroRen.Character
 			Transform tn = Instance.transform.Find(nodepath);
 			if (null != tn)
 			{
-				return (GameObject)GameObject.Instantiate(tn.gameObject);
+				return GameObject.Instantiate(tn.gameObject);
 			}
 			
 			return null;
