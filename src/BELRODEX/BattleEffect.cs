@@ -37,14 +37,12 @@ namespace BELRODEX
         /// </summary>
         void FX_vs_ActiveState(object varBool)
         {
-            bool tempBool = (bool)varBool;
-            PeldeRia.UIHelper.SetActiveState(transform, "Effect/FX_vs", tempBool);
+            PeldeRia.UIHelper.SetActiveState(transform, "Effect/FX_vs", (bool)varBool);
         }
 
         void Texture_ActiveState(object varBool)
         {
-            bool tempBool = (bool)varBool;
-            PeldeRia.UIHelper.SetActiveState(transform, "Texture", tempBool);
+            PeldeRia.UIHelper.SetActiveState(transform, "Texture", (bool)varBool);
         }
 
     }

@@ -62,8 +62,7 @@ namespace BELRODEX
 			
 			for(int i =0;i<playerUi.Count;i++)
 			{
-				Transform tra = playerUi[i];
-				SetPanelRenderQ(tra,renderQ);
+				SetPanelRenderQ(playerUi[i],renderQ);
 			}
 		}
 		void SetPanelRenderQ(Transform varTra, int varNumber)

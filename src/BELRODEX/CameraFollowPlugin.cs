@@ -46,9 +46,8 @@ namespace BELRODEX
 				// This scales the position rather than offsetting it. For example, a character at
 				// (10,0,4) with Factor 0.8 gives (8,0,3.2).
 				Vector3 pos = Machine.Character.transform.position * Factor;
-				Vector3 motion_pos = pos;
 				iTween.MoveUpdate(CameraObj, iTween.Hash(
-					"position", motion_pos,
+					"position", pos,
 					"time", 0.2f,
 					"easetype", iTween.EaseType.linear));
 			}

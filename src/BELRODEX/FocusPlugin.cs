@@ -92,8 +92,7 @@ namespace BELRODEX
                 return;
             }
             Camera mainCamera = CameraController.GetInstance().MainCamera;
-            float cameraValue = iTween.FloatUpdate(mainCamera.fieldOfView, To, Speed);
-            mainCamera.fieldOfView = cameraValue;
+            mainCamera.fieldOfView = iTween.FloatUpdate(mainCamera.fieldOfView, To, Speed);
         }
 
         public override void OnUpdate(Motion motion)

@@ -49,8 +49,7 @@ namespace IIPSMobile
             {
                 // The handle is read back from the native object before that object is destroyed,
                 // because afterwards there is nothing left to read it from.
-                IntPtr hanele = GetDataPredownloaderCallBackGCHandle(mCallBack);
-                GCHandle gChandle = (GCHandle)hanele;
+                GCHandle gChandle = (GCHandle)GetDataPredownloaderCallBackGCHandle(mCallBack);
                 gChandle.Free();
                 DestroyDataPredownloaderCallBack(mCallBack);
                 mCallBack = IntPtr.Zero;
@@ -68,8 +67,7 @@ namespace IIPSMobile
         {
             if (mCallBack != IntPtr.Zero)
             {
-                IntPtr hanele = GetDataPredownloaderCallBackGCHandle(mCallBack);
-                GCHandle gChandle = (GCHandle)hanele;
+                GCHandle gChandle = (GCHandle)GetDataPredownloaderCallBackGCHandle(mCallBack);
                 gChandle.Free();
                 DestroyDataPredownloaderCallBack(mCallBack);
                 // Zeroing the pointer makes a repeated call and the finalizer do nothing.

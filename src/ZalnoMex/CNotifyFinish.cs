@@ -126,8 +126,7 @@ namespace ZalnoMex
         {
             // This is a fixed upper bound on the packed size. It has to be raised whenever either
             // nested record or a new member grows the encoding.
-            UInt32 MaxNetSize = 160;
-             return MaxNetSize;
+            return 160;
         }
 
         public ErrorType unpack(ref byte[] buffer,int size, ref int usedSize, UInt32 cutVer )

@@ -97,8 +97,7 @@ namespace ZalnoMex
 
         {
             // Three one-byte members give 3 bytes. Update this value if members change.
-            UInt32 MaxNetSize = 3;
-             return MaxNetSize;
+            return 3;
         }
 
         public ErrorType unpack(ref byte[] buffer,int size, ref int usedSize, UInt32 cutVer )

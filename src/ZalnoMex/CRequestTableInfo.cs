@@ -89,8 +89,7 @@ namespace ZalnoMex
 
         {
             // Two single-byte members give 2 bytes. Keep this in step with the member list.
-            UInt32 MaxNetSize = 2;
-             return MaxNetSize;
+            return 2;
         }
 
         public ErrorType unpack(ref byte[] buffer,int size, ref int usedSize, UInt32 cutVer )

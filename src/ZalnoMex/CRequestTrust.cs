@@ -89,8 +89,7 @@ namespace ZalnoMex
 
         {
             // Two members of one byte each gives 2 bytes. This must grow if a member is added.
-            UInt32 MaxNetSize = 2;
-             return MaxNetSize;
+            return 2;
         }
 
         public ErrorType unpack(ref byte[] buffer,int size, ref int usedSize, UInt32 cutVer )

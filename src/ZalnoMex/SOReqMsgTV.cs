@@ -26,26 +26,14 @@ namespace ZalnoMex
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
 			this.iType = 0;
 			this.iEno = 0;
-			long selector = (long)this.iType;
-			result = this.stValue.construct(selector);
-			bool flag = TdrError.ErrorType.TDR_NO_ERROR != result;
-			TdrError.ErrorType result2;
-			if (flag)
-			{
-				result2 = result;
-			}
-			else
-			{
-				result2 = result;
-			}
-			return result2;
+			result = this.stValue.construct(this.iType);
+			return result;
 		}
 
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -53,8 +41,7 @@ namespace ZalnoMex
 			{
 				TdrWriteBuf tdrWriteBuf = new TdrWriteBuf(ref buffer, size);
 				TdrError.ErrorType errorType = this.pack(ref tdrWriteBuf, cutVer);
-				bool flag2 = TdrError.ErrorType.TDR_NO_ERROR == errorType;
-				if (flag2)
+				if (TdrError.ErrorType.TDR_NO_ERROR == errorType)
 				{
 					buffer = tdrWriteBuf.getBeginPtr();
 					usedSize = tdrWriteBuf.getUsedSize();
@@ -71,46 +58,33 @@ namespace ZalnoMex
 		public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			bool flag = 0u == cutVer || SOReqMsgTV.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || SOReqMsgTV.CURRVERSION < cutVer)
 			{
 				cutVer = SOReqMsgTV.CURRVERSION;
 			}
-			bool flag2 = SOReqMsgTV.BASEVERSION > cutVer;
 			TdrError.ErrorType result2;
-			if (flag2)
+			if (SOReqMsgTV.BASEVERSION > cutVer)
 			{
 				result2 = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
 				result = destBuf.writeInt32(this.iType);
-				bool flag3 = TdrError.ErrorType.TDR_NO_ERROR != result;
-				if (flag3)
+				if (TdrError.ErrorType.TDR_NO_ERROR != result)
 				{
 					result2 = result;
 				}
 				else
 				{
 					result = destBuf.writeInt32(this.iEno);
-					bool flag4 = TdrError.ErrorType.TDR_NO_ERROR != result;
-					if (flag4)
+					if (TdrError.ErrorType.TDR_NO_ERROR != result)
 					{
 						result2 = result;
 					}
 					else
 					{
-						long selector = (long)this.iType;
-						result = this.stValue.pack(selector, ref destBuf, cutVer);
-						bool flag5 = TdrError.ErrorType.TDR_NO_ERROR != result;
-						if (flag5)
-						{
-							result2 = result;
-						}
-						else
-						{
-							result2 = result;
-						}
+						result = this.stValue.pack(this.iType, ref destBuf, cutVer);
+						result2 = result;
 					}
 				}
 			}
@@ -128,9 +102,8 @@ namespace ZalnoMex
 
 		public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -151,46 +124,33 @@ namespace ZalnoMex
 		public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			bool flag = 0u == cutVer || SOReqMsgTV.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || SOReqMsgTV.CURRVERSION < cutVer)
 			{
 				cutVer = SOReqMsgTV.CURRVERSION;
 			}
-			bool flag2 = SOReqMsgTV.BASEVERSION > cutVer;
 			TdrError.ErrorType result2;
-			if (flag2)
+			if (SOReqMsgTV.BASEVERSION > cutVer)
 			{
 				result2 = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
 				result = srcBuf.readInt32(ref this.iType);
-				bool flag3 = TdrError.ErrorType.TDR_NO_ERROR != result;
-				if (flag3)
+				if (TdrError.ErrorType.TDR_NO_ERROR != result)
 				{
 					result2 = result;
 				}
 				else
 				{
 					result = srcBuf.readInt32(ref this.iEno);
-					bool flag4 = TdrError.ErrorType.TDR_NO_ERROR != result;
-					if (flag4)
+					if (TdrError.ErrorType.TDR_NO_ERROR != result)
 					{
 						result2 = result;
 					}
 					else
 					{
-						long selector = (long)this.iType;
-						result = this.stValue.unpack(selector, ref srcBuf, cutVer);
-						bool flag5 = TdrError.ErrorType.TDR_NO_ERROR != result;
-						if (flag5)
-						{
-							result2 = result;
-						}
-						else
-						{
-							result2 = result;
-						}
+						result = this.stValue.unpack(this.iType, ref srcBuf, cutVer);
+						result2 = result;
 					}
 				}
 			}
@@ -199,9 +159,8 @@ namespace ZalnoMex
 
 		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -223,46 +182,33 @@ namespace ZalnoMex
 		{
 			srcBuf.disableEndian();
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			bool flag = 0u == cutVer || SOReqMsgTV.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || SOReqMsgTV.CURRVERSION < cutVer)
 			{
 				cutVer = SOReqMsgTV.CURRVERSION;
 			}
-			bool flag2 = SOReqMsgTV.BASEVERSION > cutVer;
 			TdrError.ErrorType result2;
-			if (flag2)
+			if (SOReqMsgTV.BASEVERSION > cutVer)
 			{
 				result2 = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
 				result = srcBuf.readInt32(ref this.iType);
-				bool flag3 = TdrError.ErrorType.TDR_NO_ERROR != result;
-				if (flag3)
+				if (TdrError.ErrorType.TDR_NO_ERROR != result)
 				{
 					result2 = result;
 				}
 				else
 				{
 					result = srcBuf.readInt32(ref this.iEno);
-					bool flag4 = TdrError.ErrorType.TDR_NO_ERROR != result;
-					if (flag4)
+					if (TdrError.ErrorType.TDR_NO_ERROR != result)
 					{
 						result2 = result;
 					}
 					else
 					{
-						long selector = (long)this.iType;
-						result = this.stValue.load(selector, ref srcBuf, cutVer);
-						bool flag5 = TdrError.ErrorType.TDR_NO_ERROR != result;
-						if (flag5)
-						{
-							result2 = result;
-						}
-						else
-						{
-							result2 = result;
-						}
+						result = this.stValue.load(this.iType, ref srcBuf, cutVer);
+						result2 = result;
 					}
 				}
 			}
@@ -288,9 +234,8 @@ namespace ZalnoMex
 			{
 				this.iType
 			});
-			bool flag = TdrError.ErrorType.TDR_NO_ERROR != result;
 			TdrError.ErrorType result2;
-			if (flag)
+			if (TdrError.ErrorType.TDR_NO_ERROR != result)
 			{
 				result2 = result;
 			}
@@ -300,24 +245,21 @@ namespace ZalnoMex
 				{
 					this.iEno
 				});
-				bool flag2 = TdrError.ErrorType.TDR_NO_ERROR != result;
-				if (flag2)
+				if (TdrError.ErrorType.TDR_NO_ERROR != result)
 				{
 					result2 = result;
 				}
 				else
 				{
 					result = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[stValue]", true);
-					bool flag3 = TdrError.ErrorType.TDR_NO_ERROR != result;
-					if (flag3)
+					if (TdrError.ErrorType.TDR_NO_ERROR != result)
 					{
 						result2 = result;
 					}
 					else
 					{
-						long selector = (long)this.iType;
-						bool flag4 = 0 > indent;
-						if (flag4)
+						long selector = this.iType;
+						if (0 > indent)
 						{
 							result = this.stValue.visualize(selector, ref destBuf, indent, separator);
 						}
@@ -325,15 +267,7 @@ namespace ZalnoMex
 						{
 							result = this.stValue.visualize(selector, ref destBuf, indent + 1, separator);
 						}
-						bool flag5 = TdrError.ErrorType.TDR_NO_ERROR != result;
-						if (flag5)
-						{
-							result2 = result;
-						}
-						else
-						{
-							result2 = result;
-						}
+						result2 = result;
 					}
 				}
 			}
@@ -342,17 +276,15 @@ namespace ZalnoMex
 
 		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
 		{
-			bool flag = buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			else
 			{
 				TdrReadBuf tdrReadBuf = new TdrReadBuf(ref buffer, size);
-				TdrError.ErrorType sizeInfo2 = this.getSizeInfo(tdrReadBuf, ref sizeInfo);
-				result = sizeInfo2;
+				result = this.getSizeInfo(tdrReadBuf, ref sizeInfo);
 			}
 			return result;
 		}

@@ -96,8 +96,7 @@ namespace ZalnoMex
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
 			tsf4g_csharp_interface csharpUnion = this.select(selector);
-			bool flag = null != csharpUnion;
-			if (flag)
+			if (null != csharpUnion)
 			{
 				result = csharpUnion.construct();
 			}
@@ -110,9 +109,8 @@ namespace ZalnoMex
 		/// </summary>
 		public TdrError.ErrorType pack(long selector, ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -120,8 +118,7 @@ namespace ZalnoMex
 			{
 				TdrWriteBuf tdrWriteBuf = new TdrWriteBuf(ref buffer, size);
 				TdrError.ErrorType errorType = this.pack(selector, ref tdrWriteBuf, cutVer);
-				bool flag2 = TdrError.ErrorType.TDR_NO_ERROR == errorType;
-				if (flag2)
+				if (TdrError.ErrorType.TDR_NO_ERROR == errorType)
 				{
 					buffer = tdrWriteBuf.getBeginPtr();
 					usedSize = tdrWriteBuf.getUsedSize();
@@ -137,31 +134,27 @@ namespace ZalnoMex
 		/// </summary>
 		public TdrError.ErrorType pack(long selector, ref TdrWriteBuf destBuf, uint cutVer)
 		{
-			bool flag = 0u == cutVer || USOMsgTVValue.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || USOMsgTVValue.CURRVERSION < cutVer)
 			{
 				cutVer = USOMsgTVValue.CURRVERSION;
 			}
-			bool flag2 = USOMsgTVValue.BASEVERSION > cutVer;
 			TdrError.ErrorType result;
-			if (flag2)
+			if (USOMsgTVValue.BASEVERSION > cutVer)
 			{
 				result = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
-				TdrError.ErrorType errorType = TdrError.ErrorType.TDR_NO_ERROR;
 				tsf4g_csharp_interface csharpUnion = this.select(selector);
-				bool flag3 = null != csharpUnion;
 				// An unknown selector writes no payload bytes and still succeeds, so the output
 				// ends after the envelope header.
-				if (flag3)
+				if (null != csharpUnion)
 				{
 					result = csharpUnion.pack(ref destBuf, cutVer);
 				}
 				else
 				{
-					result = errorType;
+					result = TdrError.ErrorType.TDR_NO_ERROR;
 				}
 			}
 			return result;
@@ -173,9 +166,8 @@ namespace ZalnoMex
 		/// </summary>
 		public TdrError.ErrorType unpack(long selector, ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -191,31 +183,27 @@ namespace ZalnoMex
 
 		public TdrError.ErrorType unpack(long selector, ref TdrReadBuf srcBuf, uint cutVer)
 		{
-			bool flag = 0u == cutVer || USOMsgTVValue.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || USOMsgTVValue.CURRVERSION < cutVer)
 			{
 				cutVer = USOMsgTVValue.CURRVERSION;
 			}
-			bool flag2 = USOMsgTVValue.BASEVERSION > cutVer;
 			TdrError.ErrorType result;
-			if (flag2)
+			if (USOMsgTVValue.BASEVERSION > cutVer)
 			{
 				result = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
-				TdrError.ErrorType errorType = TdrError.ErrorType.TDR_NO_ERROR;
 				tsf4g_csharp_interface csharpUnion = this.select(selector);
-				bool flag3 = null != csharpUnion;
 				// An unknown selector consumes nothing, so any bytes left over from an
 				// unrecognised payload stay unread.
-				if (flag3)
+				if (null != csharpUnion)
 				{
 					result = csharpUnion.unpack(ref srcBuf, cutVer);
 				}
 				else
 				{
-					result = errorType;
+					result = TdrError.ErrorType.TDR_NO_ERROR;
 				}
 			}
 			return result;
@@ -223,9 +211,8 @@ namespace ZalnoMex
 
 		public TdrError.ErrorType load(long selector, ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -246,29 +233,25 @@ namespace ZalnoMex
 		public TdrError.ErrorType load(long selector, ref TdrReadBuf srcBuf, uint cutVer)
 		{
 			srcBuf.disableEndian();
-			bool flag = 0u == cutVer || USOMsgTVValue.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || USOMsgTVValue.CURRVERSION < cutVer)
 			{
 				cutVer = USOMsgTVValue.CURRVERSION;
 			}
-			bool flag2 = USOMsgTVValue.BASEVERSION > cutVer;
 			TdrError.ErrorType result;
-			if (flag2)
+			if (USOMsgTVValue.BASEVERSION > cutVer)
 			{
 				result = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
-				TdrError.ErrorType errorType = TdrError.ErrorType.TDR_NO_ERROR;
 				tsf4g_csharp_interface csharpUnion = this.select(selector);
-				bool flag3 = null != csharpUnion;
-				if (flag3)
+				if (null != csharpUnion)
 				{
 					result = csharpUnion.load(ref srcBuf, cutVer);
 				}
 				else
 				{
-					result = errorType;
+					result = TdrError.ErrorType.TDR_NO_ERROR;
 				}
 			}
 			return result;
@@ -292,8 +275,7 @@ namespace ZalnoMex
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
 			tsf4g_csharp_interface csharpUnion = this.select(selector);
-			bool flag = null != csharpUnion;
-			if (flag)
+			if (null != csharpUnion)
 			{
 				result = csharpUnion.visualize(ref destBuf, indent, separator);
 			}
@@ -325,26 +307,14 @@ namespace ZalnoMex
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
 			this.iType = 0;
 			this.iEno = 0;
-			long selector = (long)this.iType;
-			result = this.stValue.construct(selector);
-			bool flag = TdrError.ErrorType.TDR_NO_ERROR != result;
-			TdrError.ErrorType result2;
-			if (flag)
-			{
-				result2 = result;
-			}
-			else
-			{
-				result2 = result;
-			}
-			return result2;
+			result = this.stValue.construct(this.iType);
+			return result;
 		}
 
 		public TdrError.ErrorType pack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -352,8 +322,7 @@ namespace ZalnoMex
 			{
 				TdrWriteBuf tdrWriteBuf = new TdrWriteBuf(ref buffer, size);
 				TdrError.ErrorType errorType = this.pack(ref tdrWriteBuf, cutVer);
-				bool flag2 = TdrError.ErrorType.TDR_NO_ERROR == errorType;
-				if (flag2)
+				if (TdrError.ErrorType.TDR_NO_ERROR == errorType)
 				{
 					buffer = tdrWriteBuf.getBeginPtr();
 					usedSize = tdrWriteBuf.getUsedSize();
@@ -370,46 +339,33 @@ namespace ZalnoMex
 		public TdrError.ErrorType pack(ref TdrWriteBuf destBuf, uint cutVer)
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			bool flag = 0u == cutVer || SoNotifyMsgTV.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || SoNotifyMsgTV.CURRVERSION < cutVer)
 			{
 				cutVer = SoNotifyMsgTV.CURRVERSION;
 			}
-			bool flag2 = SoNotifyMsgTV.BASEVERSION > cutVer;
 			TdrError.ErrorType result2;
-			if (flag2)
+			if (SoNotifyMsgTV.BASEVERSION > cutVer)
 			{
 				result2 = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
 				result = destBuf.writeInt32(this.iType);
-				bool flag3 = TdrError.ErrorType.TDR_NO_ERROR != result;
-				if (flag3)
+				if (TdrError.ErrorType.TDR_NO_ERROR != result)
 				{
 					result2 = result;
 				}
 				else
 				{
 					result = destBuf.writeInt32(this.iEno);
-					bool flag4 = TdrError.ErrorType.TDR_NO_ERROR != result;
-					if (flag4)
+					if (TdrError.ErrorType.TDR_NO_ERROR != result)
 					{
 						result2 = result;
 					}
 					else
 					{
-						long selector = (long)this.iType;
-						result = this.stValue.pack(selector, ref destBuf, cutVer);
-						bool flag5 = TdrError.ErrorType.TDR_NO_ERROR != result;
-						if (flag5)
-						{
-							result2 = result;
-						}
-						else
-						{
-							result2 = result;
-						}
+						result = this.stValue.pack(this.iType, ref destBuf, cutVer);
+						result2 = result;
 					}
 				}
 			}
@@ -427,9 +383,8 @@ namespace ZalnoMex
 
 		public TdrError.ErrorType unpack(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -450,46 +405,33 @@ namespace ZalnoMex
 		public TdrError.ErrorType unpack(ref TdrReadBuf srcBuf, uint cutVer)
 		{
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			bool flag = 0u == cutVer || SoNotifyMsgTV.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || SoNotifyMsgTV.CURRVERSION < cutVer)
 			{
 				cutVer = SoNotifyMsgTV.CURRVERSION;
 			}
-			bool flag2 = SoNotifyMsgTV.BASEVERSION > cutVer;
 			TdrError.ErrorType result2;
-			if (flag2)
+			if (SoNotifyMsgTV.BASEVERSION > cutVer)
 			{
 				result2 = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
 				result = srcBuf.readInt32(ref this.iType);
-				bool flag3 = TdrError.ErrorType.TDR_NO_ERROR != result;
-				if (flag3)
+				if (TdrError.ErrorType.TDR_NO_ERROR != result)
 				{
 					result2 = result;
 				}
 				else
 				{
 					result = srcBuf.readInt32(ref this.iEno);
-					bool flag4 = TdrError.ErrorType.TDR_NO_ERROR != result;
-					if (flag4)
+					if (TdrError.ErrorType.TDR_NO_ERROR != result)
 					{
 						result2 = result;
 					}
 					else
 					{
-						long selector = (long)this.iType;
-						result = this.stValue.unpack(selector, ref srcBuf, cutVer);
-						bool flag5 = TdrError.ErrorType.TDR_NO_ERROR != result;
-						if (flag5)
-						{
-							result2 = result;
-						}
-						else
-						{
-							result2 = result;
-						}
+						result = this.stValue.unpack(this.iType, ref srcBuf, cutVer);
+						result2 = result;
 					}
 				}
 			}
@@ -498,9 +440,8 @@ namespace ZalnoMex
 
 		public TdrError.ErrorType load(ref byte[] buffer, int size, ref int usedSize, uint cutVer)
 		{
-			bool flag = buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer == null || buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
@@ -522,46 +463,33 @@ namespace ZalnoMex
 		{
 			srcBuf.disableEndian();
 			TdrError.ErrorType result = TdrError.ErrorType.TDR_NO_ERROR;
-			bool flag = 0u == cutVer || SoNotifyMsgTV.CURRVERSION < cutVer;
-			if (flag)
+			if (0u == cutVer || SoNotifyMsgTV.CURRVERSION < cutVer)
 			{
 				cutVer = SoNotifyMsgTV.CURRVERSION;
 			}
-			bool flag2 = SoNotifyMsgTV.BASEVERSION > cutVer;
 			TdrError.ErrorType result2;
-			if (flag2)
+			if (SoNotifyMsgTV.BASEVERSION > cutVer)
 			{
 				result2 = TdrError.ErrorType.TDR_ERR_CUTVER_TOO_SMALL;
 			}
 			else
 			{
 				result = srcBuf.readInt32(ref this.iType);
-				bool flag3 = TdrError.ErrorType.TDR_NO_ERROR != result;
-				if (flag3)
+				if (TdrError.ErrorType.TDR_NO_ERROR != result)
 				{
 					result2 = result;
 				}
 				else
 				{
 					result = srcBuf.readInt32(ref this.iEno);
-					bool flag4 = TdrError.ErrorType.TDR_NO_ERROR != result;
-					if (flag4)
+					if (TdrError.ErrorType.TDR_NO_ERROR != result)
 					{
 						result2 = result;
 					}
 					else
 					{
-						long selector = (long)this.iType;
-						result = this.stValue.load(selector, ref srcBuf, cutVer);
-						bool flag5 = TdrError.ErrorType.TDR_NO_ERROR != result;
-						if (flag5)
-						{
-							result2 = result;
-						}
-						else
-						{
-							result2 = result;
-						}
+						result = this.stValue.load(this.iType, ref srcBuf, cutVer);
+						result2 = result;
 					}
 				}
 			}
@@ -588,9 +516,8 @@ namespace ZalnoMex
 			{
 				this.iType
 			});
-			bool flag = TdrError.ErrorType.TDR_NO_ERROR != result;
 			TdrError.ErrorType result2;
-			if (flag)
+			if (TdrError.ErrorType.TDR_NO_ERROR != result)
 			{
 				result2 = result;
 			}
@@ -600,24 +527,21 @@ namespace ZalnoMex
 				{
 					this.iEno
 				});
-				bool flag2 = TdrError.ErrorType.TDR_NO_ERROR != result;
-				if (flag2)
+				if (TdrError.ErrorType.TDR_NO_ERROR != result)
 				{
 					result2 = result;
 				}
 				else
 				{
 					result = TdrBufUtil.printVariable(ref destBuf, indent, separator, "[stValue]", true);
-					bool flag3 = TdrError.ErrorType.TDR_NO_ERROR != result;
-					if (flag3)
+					if (TdrError.ErrorType.TDR_NO_ERROR != result)
 					{
 						result2 = result;
 					}
 					else
 					{
-						long selector = (long)this.iType;
-						bool flag4 = 0 > indent;
-						if (flag4)
+						long selector = this.iType;
+						if (0 > indent)
 						{
 							result = this.stValue.visualize(selector, ref destBuf, indent, separator);
 						}
@@ -625,15 +549,7 @@ namespace ZalnoMex
 						{
 							result = this.stValue.visualize(selector, ref destBuf, indent + 1, separator);
 						}
-						bool flag5 = TdrError.ErrorType.TDR_NO_ERROR != result;
-						if (flag5)
-						{
-							result2 = result;
-						}
-						else
-						{
-							result2 = result;
-						}
+						result2 = result;
 					}
 				}
 			}
@@ -645,17 +561,15 @@ namespace ZalnoMex
 		/// </summary>
 		public TdrError.ErrorType getSizeInfo(byte[] buffer, int size, ref uint sizeInfo)
 		{
-			bool flag = buffer.GetLength(0) == 0 || size > buffer.GetLength(0);
 			TdrError.ErrorType result;
-			if (flag)
+			if (buffer.GetLength(0) == 0 || size > buffer.GetLength(0))
 			{
 				result = TdrError.ErrorType.TDR_ERR_INVALID_BUFFER_PARAMETER;
 			}
 			else
 			{
 				TdrReadBuf tdrReadBuf = new TdrReadBuf(ref buffer, size);
-				TdrError.ErrorType sizeInfo2 = this.getSizeInfo(tdrReadBuf, ref sizeInfo);
-				result = sizeInfo2;
+				result = this.getSizeInfo(tdrReadBuf, ref sizeInfo);
 			}
 			return result;
 		}

@@ -115,8 +115,7 @@ namespace ZalnoMex
         /// </summary>
         public uint getMaxNetSize()
         {
-            uint iVal = 1158;
-            return iVal;
+            return 1158;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType unpack(
             ref Byte[] buffer, int size, ref int usedSize, uint cutVer)

@@ -93,8 +93,7 @@ namespace ZalnoMex
         public uint getMaxNetSize()
         {
             // 2 bytes flag plus 4 bytes id plus 4 bytes position gives 10.
-            uint iVal = 10;
-            return iVal;
+            return 10;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType unpack(
             ref Byte[] buffer, int size, ref int usedSize, uint cutVer)

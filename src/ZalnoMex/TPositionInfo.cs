@@ -95,8 +95,7 @@ namespace ZalnoMex
         /// </summary>
         public uint getMaxNetSize()
         {
-            uint iVal = 4;
-            return iVal;
+            return 4;
         }
         public tsf4g_tdr_csharp.TdrError.ErrorType unpack(
             ref Byte[] buffer, int size, ref int usedSize, uint cutVer)

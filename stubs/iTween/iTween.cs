@@ -69,8 +69,7 @@ public static class iTween
         if (target == null) return;
         foreach (iTweenRunner r in target.GetComponents<iTweenRunner>())
             if (r.kind == kind) r.Stop();
-        iTweenRunner runner = target.AddComponent<iTweenRunner>();
-        runner.Init(kind, args);
+        target.AddComponent<iTweenRunner>().Init(kind, args);
     }
 
     internal static float Ease(EaseType ease, float t)

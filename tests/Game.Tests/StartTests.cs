@@ -12,8 +12,7 @@ public class StartTests
     static BELRODEXMainService Boot()
     {
         Time.Reset();
-        GameObject boot = new GameObject("Boot");
-        return boot.AddComponent<BELRODEXMainService>();
+        return new GameObject("Boot").AddComponent<BELRODEXMainService>();
     }
 
     static void Run(float seconds)
