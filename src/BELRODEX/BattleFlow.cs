@@ -200,7 +200,7 @@ namespace BELRODEX
         }
 
         /// <summary>
-        /// The join with the characters: the moves of a do-result are played as the planes' behaviour queues,
+        /// The moves of a do-result are played as the planes' behaviour queues,
         /// then PlaneAnimaionEnd is raised.
         /// </summary>
         private void ShowPlaneMoves(DoResultData varData)

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace BELRODEX
 {
     /// <summary>
-    /// Follow view; every phase only defers to the base state for now.
+    /// Follow view; every phase only defers to the base state.
     /// </summary>
     [System.Serializable]
     public class FollowCamera : GameCameraState

@@ -26,7 +26,7 @@ namespace BELRODEX
         }
 
         /// <summary>
-        /// When the cutscene finishes, control returns to the top-down view.
+        /// When the cutscene finishes, control returns to the 3D view.
         /// </summary>
         private void OnCutsceneEnd()
         {

@@ -91,7 +91,7 @@ namespace BELRODEX
         }
 
         /// <summary>
-        /// The join: each DoFlyData becomes a behaviour queue played by its plane's performer.
+        /// Each DoFlyData becomes a behaviour queue played by its plane's performer.
         /// </summary>
         public void ShowPlaneMoves(DoResultData varData)
         {

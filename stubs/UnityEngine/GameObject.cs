@@ -137,7 +137,7 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        // "A/B/C" is a path from a root ("/A" only a root); a plain name matches at any depth. Active objects only.
+        // A plain name matches at any depth, and so does a path unless it starts with "/". Active objects only.
         public static GameObject Find(string name)
         {
             if (string.IsNullOrEmpty(name)) return null;

@@ -243,7 +243,7 @@ public class BattleTests
         Assert.Equal(1000, HUD("Player_0").GetComponent<UIPanel>().startingRenderQueue);
     }
 
-    // Job: an item refresh lays the props on their grids, skipping a position off the board; a full refresh clears the old.
+    // An item refresh lays the props on their grids, skipping a position off the board; a full refresh clears the old.
     [Fact]
     public void ItemRefresh_LaysPropsOnTheirGrids_AndAFullRefreshClearsTheOld()
     {
@@ -261,7 +261,7 @@ public class BattleTests
         return GameObject.Find("/Chessboard").GetComponentsInChildren<PropsController>().Select(p => p.transform.parent.name + "/" + p.name).ToArray();
     }
 
-    // Job: an item used on a player plays like a do-result: the target seat is tagged, its caught plane goes home,
+    // An item used on a player plays like a do-result: the target seat is tagged, its caught plane goes home,
     // and the seat told to roll gets the turn.
     [Fact]
     public void UseItem_TagsTheTarget_SendsItsPlaneHome_AndGivesTheTurn()

@@ -110,7 +110,7 @@ public class CharacterTests
         }
     }
 
-    // Job: a start notice's planes become characters on their grids, and a do-result's move plays as the plane's
+    // A start notice's planes become characters on their grids, and a do-result's move plays as the plane's
     // behaviour queue; when it ends, PlaneAnimaionEnd hides the arrow.
     [Fact]
     public void AStartAndAMoveShowThePlaneMovingThenTheArrowGoes()
@@ -179,7 +179,7 @@ public class CharacterTests
             manager.BuildQueue(Fly(0, 0, ENM_EVENT_ID.EVENT_PLANE_MOVE, 40, 40, 2, 2)).Behaviours.Select(b => b.GetType()));
     }
 
-    // Job: a prop laid by an item refresh is picked up by the move that carries it, right after the step onto its
+    // A prop laid by an item refresh is picked up by the move that carries it, right after the step onto its
     // grid: the tag shows, the prop goes, and the hero's icon flies to the prop bar.
     [Fact]
     public void AMoveCarryingAPropPicksItUpOnItsGrid()
