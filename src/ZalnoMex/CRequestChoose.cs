@@ -37,8 +37,8 @@ namespace ZalnoMex
 		{
 			// Four slots are made up front so pack can send any count from 0 to 4 without a null
 			// entry.
-			this.astPlaneInfo = new TPlayerPlaneInfo[4] ;
-			for(int i = 0; i < 4; i++)
+			this.astPlaneInfo = new TPlayerPlaneInfo[ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM] ;
+			for(int i = 0; i < ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM; i++)
 			{
 				this.astPlaneInfo[i] = new TPlayerPlaneInfo();
 			}
@@ -138,7 +138,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 			
-			if (this.chPlaneNum >  4)
+			if (this.chPlaneNum >  ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -255,7 +255,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 			
-			if (this.chPlaneNum >  4)
+			if (this.chPlaneNum >  ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -359,16 +359,16 @@ namespace ZalnoMex
 			
 			
 			// All 4 slots must exist because the loop below always fills 4.
-			if (astPlaneInfo.Length < 4)
+			if (astPlaneInfo.Length < ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM)
 			{
-				astPlaneInfo = new TPlayerPlaneInfo[4];
-				for(int i = 0; i < 4; i++)
+				astPlaneInfo = new TPlayerPlaneInfo[ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM];
+				for(int i = 0; i < ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM; i++)
 				{
 					this.astPlaneInfo[i] = new TPlayerPlaneInfo();
 				}
 			}	
 			
-			for (int a_iterator0 = 0; a_iterator0 < 4; ++a_iterator0)
+			for (int a_iterator0 = 0; a_iterator0 < ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM; ++a_iterator0)
 			{
 				iRet = this.astPlaneInfo[a_iterator0].load(ref srcBuf, cutVer);
 				if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
@@ -451,7 +451,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 			
-			if (this.chPlaneNum >  4)
+			if (this.chPlaneNum >  ZalnoMexMacros.MAX_CHOOSE_PLANE_NUM)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}

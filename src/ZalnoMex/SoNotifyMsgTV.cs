@@ -36,49 +36,49 @@ namespace ZalnoMex
 		{
 			switch (selector)
 			{
-			case 1L:
+			case ZalnoMexMacros.ID_SO_NOTIFY_START:
 				if (null == this.stNotifyStart)
 				{
 					this.stNotifyStart = new CNotifyStart();
 				}
 				return this.stNotifyStart;
-			case 4L:
+			case ZalnoMexMacros.ID_SO_NOTIFY_DO_RESULT:
 				if (null == this.stCNotifyDoResult)
 				{
 					this.stCNotifyDoResult = new CNotifyDoResult();
 				}
 				return this.stCNotifyDoResult;
-			case 7L:
+			case ZalnoMexMacros.ID_SO_NOTIFY_USEITEM:
 				if (null == this.stNotifyUseItem)
 				{
 					this.stNotifyUseItem = new CNotifyUseItem();
 				}
 				return this.stNotifyUseItem;
-			case 8L:
+			case ZalnoMexMacros.ID_SO_NOTIFY_FINISH:
 				if (null == this.stNotifyFinish)
 				{
 					this.stNotifyFinish = new CNotifyFinish();
 				}
 				return this.stNotifyFinish;
-			case 10L:
+			case ZalnoMexMacros.ID_SO_NOTIFY_TABLE_INFO:
 				if (null == this.stTableInfo)
 				{
 					this.stTableInfo = new CNotifyTableInfo();
 				}
 				return this.stTableInfo;
-			case 13L:
+			case ZalnoMexMacros.ID_SO_NOTIFY_ERROR:
 				if (null == this.stNotifyError)
 				{
 					this.stNotifyError = new CNotifyError();
 				}
 				return this.stNotifyError;
-			case 17L:
+			case ZalnoMexMacros.ID_SO_NOTIFY_TRUST:
 				if (null == this.stNotifyTrust)
 				{
 					this.stNotifyTrust = new CNotifyTrust();
 				}
 				return this.stNotifyTrust;
-			case 18L:
+			case ZalnoMexMacros.ID_SO_NOTIFY_ITEM_REFRESH:
 				if (null == this.stNotifyItemRefresh)
 				{
 					this.stNotifyItemRefresh = new CNotifyItemRefresh();

@@ -13,8 +13,8 @@ namespace ZalnoMex
 
 		public TBalanceExp()
 		{
-			astPlayerBalanceExp = new TPlayerBalanceExp[4];
-			for (int i = 0; i < 4; ++ i)
+			astPlayerBalanceExp = new TPlayerBalanceExp[ZalnoMexMacros.MAX_SEAT_NUM];
+			for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++ i)
 			{
 				astPlayerBalanceExp[i] = new TPlayerBalanceExp();
 			}
@@ -28,7 +28,7 @@ namespace ZalnoMex
 			TdrError.ErrorType nRet = TdrError.ErrorType.TDR_NO_ERROR;
 
 			chSeatNum = 0;
-			for (int i = 0; i < 4; ++ i)
+			for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++ i)
 			{
 				nRet = astPlayerBalanceExp[i].construct();
 				if (TdrError.ErrorType.TDR_NO_ERROR != nRet)
@@ -64,7 +64,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 
-			if (4 < chSeatNum)
+			if (ZalnoMexMacros.MAX_SEAT_NUM < chSeatNum)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -111,7 +111,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 
-			if (4 < chSeatNum)
+			if (ZalnoMexMacros.MAX_SEAT_NUM < chSeatNum)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -159,16 +159,16 @@ namespace ZalnoMex
 				return nRet;
 			}
 
-			if (astPlayerBalanceExp.Length < 4)
+			if (astPlayerBalanceExp.Length < ZalnoMexMacros.MAX_SEAT_NUM)
 			{
-				astPlayerBalanceExp = new TPlayerBalanceExp[4];
-				for (int i = 0; i < 4; ++ i)
+				astPlayerBalanceExp = new TPlayerBalanceExp[ZalnoMexMacros.MAX_SEAT_NUM];
+				for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++ i)
 				{
 					astPlayerBalanceExp[i] = new TPlayerBalanceExp();
 				}
 			}
 
-			for (int i = 0; i < 4; ++ i)
+			for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++ i)
 			{
 				nRet = astPlayerBalanceExp[i].load(ref srcBuf, cutVer);
 				if (TdrError.ErrorType.TDR_NO_ERROR != nRet)
@@ -195,7 +195,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 
-			if (4 < chSeatNum)
+			if (ZalnoMexMacros.MAX_SEAT_NUM < chSeatNum)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}

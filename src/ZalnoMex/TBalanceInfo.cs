@@ -351,8 +351,8 @@ namespace ZalnoMex
         {
             // Four is the fixed upper bound for this array; it must match the checks against
             // chSeatNum in pack, unpack and visualize.
-            this.astPlayerBalanceInfo = new TPlayerBalanceInfo[4];
-            for (int i = 0; i < 4; ++i)
+            this.astPlayerBalanceInfo = new TPlayerBalanceInfo[ZalnoMexMacros.MAX_SEAT_NUM];
+            for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++i)
             {
                 this.astPlayerBalanceInfo[i] = new TPlayerBalanceInfo();
             }
@@ -417,7 +417,7 @@ namespace ZalnoMex
             }
             // More than four seats cannot be encoded, because the array is created with room for
             // only four.
-            if (4 < this.chSeatNum)
+            if (ZalnoMexMacros.MAX_SEAT_NUM < this.chSeatNum)
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -492,7 +492,7 @@ namespace ZalnoMex
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
-            if (4 < this.chSeatNum)
+            if (ZalnoMexMacros.MAX_SEAT_NUM < this.chSeatNum)
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -564,17 +564,17 @@ namespace ZalnoMex
             // load always reads four player records regardless of chSeatNum, so the array is grown
             // to at least four here; unlike unpack, a count above four is not rejected and a
             // negative count does not stop the read.
-            if (this.astPlayerBalanceInfo.Length < 4)
+            if (this.astPlayerBalanceInfo.Length < ZalnoMexMacros.MAX_SEAT_NUM)
             {
-                this.astPlayerBalanceInfo = new TPlayerBalanceInfo[4];
-                for (int i = 0; i < 4; ++i)
+                this.astPlayerBalanceInfo = new TPlayerBalanceInfo[ZalnoMexMacros.MAX_SEAT_NUM];
+                for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++i)
                 {
                     this.astPlayerBalanceInfo[i] = new TPlayerBalanceInfo();
                 }
             }
             // Fixed-count loop: load consumes exactly 1 + 4 * 21 = 85 bytes, matching
             // getMaxNetSize, whereas unpack consumes only 1 + chSeatNum * 21.
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++i)
             {
                 iRet = this.astPlayerBalanceInfo[i].load(ref srcBuf, cutVer);
                 if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
@@ -611,7 +611,7 @@ namespace ZalnoMex
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
-            if (4 < this.chSeatNum)
+            if (ZalnoMexMacros.MAX_SEAT_NUM < this.chSeatNum)
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }

@@ -14,8 +14,8 @@ namespace ZalnoMex
     	{
     		// All 289 slots are filled up front so pack and visualize can index any entry below
     		// nMapSize without a null check on the element.
-    		astPositionInfo = new TPositionInfo[289];
-    		for(int i = 0; i < 289; ++i)
+    		astPositionInfo = new TPositionInfo[ZalnoMexMacros.MAX_BASICMAP_SIZE];
+    		for(int i = 0; i < ZalnoMexMacros.MAX_BASICMAP_SIZE; ++i)
     		{
     			astPositionInfo[i] = new TPositionInfo();
     		}
@@ -84,7 +84,7 @@ namespace ZalnoMex
 
             // 289 is the fixed capacity of the position array; a larger count would overrun the
             // receiver.
-            if (289 < nMapSize)
+            if (ZalnoMexMacros.MAX_BASICMAP_SIZE < nMapSize)
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType
                     .TDR_ERR_REFER_SURPASS_COUNT;
@@ -165,7 +165,7 @@ namespace ZalnoMex
                     .TDR_ERR_MINUS_REFER_VALUE;
             }
 
-            if (289 < nMapSize)
+            if (ZalnoMexMacros.MAX_BASICMAP_SIZE < nMapSize)
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType
                     .TDR_ERR_REFER_SURPASS_COUNT;
@@ -241,11 +241,11 @@ namespace ZalnoMex
 
             // Unlike unpack, load always reads all 289 slots regardless of nMapSize, so the input
             // must hold the full 1158-byte layout.
-            if (astPositionInfo.Length < 289)
+            if (astPositionInfo.Length < ZalnoMexMacros.MAX_BASICMAP_SIZE)
             {
-                astPositionInfo = new TPositionInfo[289];
+                astPositionInfo = new TPositionInfo[ZalnoMexMacros.MAX_BASICMAP_SIZE];
 
-                for (int j = 0; j < 289; ++j)
+                for (int j = 0; j < ZalnoMexMacros.MAX_BASICMAP_SIZE; ++j)
                 {
                     astPositionInfo[j] = new TPositionInfo();
                 }
@@ -253,7 +253,7 @@ namespace ZalnoMex
 
             // The count read above is not validated here; it is stored as is while every slot is
             // read.
-            for (int i = 0; i < 289; ++i)
+            for (int i = 0; i < ZalnoMexMacros.MAX_BASICMAP_SIZE; ++i)
             {
                 iRet = astPositionInfo[i].load(ref srcBuf, cutVer);
 
@@ -297,7 +297,7 @@ namespace ZalnoMex
                     .TDR_ERR_MINUS_REFER_VALUE;
             }
 
-            if (289 < nMapSize)
+            if (ZalnoMexMacros.MAX_BASICMAP_SIZE < nMapSize)
             {
                 return tsf4g_tdr_csharp.TdrError.ErrorType
                     .TDR_ERR_REFER_SURPASS_COUNT;

@@ -6,7 +6,7 @@ namespace ZalnoMex
 	{
 		public TEventInfo()
 		{
-			szEventValue= new sbyte[512];
+			szEventValue= new sbyte[ZalnoMexMacros.MAX_EVENTVALUE_SIZE];
 		}
 		public static readonly uint BASEVERSION = 1;
 		public static readonly uint CURRVERSION = 1;
@@ -74,7 +74,7 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (512 < nEventValueLen)
+			if (ZalnoMexMacros.MAX_EVENTVALUE_SIZE < nEventValueLen)
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -153,7 +153,7 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (512 < nEventValueLen)
+			if (ZalnoMexMacros.MAX_EVENTVALUE_SIZE < nEventValueLen)
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -222,11 +222,11 @@ namespace ZalnoMex
 			// read whatever nEventValueLen says, so every TEventInfo here takes exactly 1+1+2+512
 			// = 516 bytes. The buffer is grown to 512 first so that every index up to 511 can be
 			// written.
-			if (szEventValue.Length < 512) // fixed array 
+			if (szEventValue.Length < ZalnoMexMacros.MAX_EVENTVALUE_SIZE) // fixed array 
 			{
-				szEventValue= new sbyte[512];
+				szEventValue= new sbyte[ZalnoMexMacros.MAX_EVENTVALUE_SIZE];
 			}
-			for(int i0 = 0; i0 < 512; i0++)
+			for(int i0 = 0; i0 < ZalnoMexMacros.MAX_EVENTVALUE_SIZE; i0++)
 			{
 				ret = srcBuf.readInt8(ref szEventValue[i0]);
 				if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
@@ -270,7 +270,7 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (512 < nEventValueLen)
+			if (ZalnoMexMacros.MAX_EVENTVALUE_SIZE < nEventValueLen)
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -329,8 +329,8 @@ namespace ZalnoMex
 		/// </summary>
 		public TDoResult()
 		{
-			astEventinfo = new TEventInfo[8];
-			for (int i=0; i<8;++i)
+			astEventinfo = new TEventInfo[ZalnoMexMacros.MAX_ONCE_EVENT_NUM];
+			for (int i=0; i<ZalnoMexMacros.MAX_ONCE_EVENT_NUM;++i)
 			{
 				astEventinfo[i] = new TEventInfo();
 			}
@@ -353,7 +353,7 @@ namespace ZalnoMex
 			chEventNum = 0;
 			// construct resets all 8 slots, not just the first chEventNum, and stops at the first
 			// error.
-			for (uint i0=0; i0<8; ++i0)
+			for (uint i0=0; i0<ZalnoMexMacros.MAX_ONCE_EVENT_NUM; ++i0)
 			{
 				ret = astEventinfo[i0].construct();
 				if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
@@ -414,7 +414,7 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (8 < chEventNum)
+			if (ZalnoMexMacros.MAX_ONCE_EVENT_NUM < chEventNum)
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -489,7 +489,7 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (8 < chEventNum)
+			if (ZalnoMexMacros.MAX_ONCE_EVENT_NUM < chEventNum)
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -560,10 +560,10 @@ namespace ZalnoMex
 			}
 			// The array is regrown to a full 8 before loading, because the loop below writes every
 			// slot and would index past a shorter array left behind by unpack.
-			if (astEventinfo.Length < 8) // fixed array 
+			if (astEventinfo.Length < ZalnoMexMacros.MAX_ONCE_EVENT_NUM) // fixed array 
 			{
-				astEventinfo= new TEventInfo[8];
-				for (int i=0; i<8;++i)
+				astEventinfo= new TEventInfo[ZalnoMexMacros.MAX_ONCE_EVENT_NUM];
+				for (int i=0; i<ZalnoMexMacros.MAX_ONCE_EVENT_NUM;++i)
 				{
 					astEventinfo[i] = new TEventInfo();
 				}
@@ -571,7 +571,7 @@ namespace ZalnoMex
 			// All 8 slots are loaded regardless of chEventNum, so a loaded TDoResult always takes
 			// 3 + 8*516 = 4131 bytes. This differs from unpack, which reads only chEventNum
 			// entries.
-			for(int i0 = 0; i0 < 8; i0++)
+			for(int i0 = 0; i0 < ZalnoMexMacros.MAX_ONCE_EVENT_NUM; i0++)
 			{
 				ret = astEventinfo[i0].load(ref srcBuf, cutVer);
 				if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
@@ -613,7 +613,7 @@ namespace ZalnoMex
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
-			if (8 < chEventNum)
+			if (ZalnoMexMacros.MAX_ONCE_EVENT_NUM < chEventNum)
 			{
 				return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}

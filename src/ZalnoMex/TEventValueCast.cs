@@ -11,7 +11,7 @@ public class TEventValueCast : tsf4g_csharp_interface
 	/// </summary>
 	public TEventValueCast()
 	{
-		SkillID = new int[4];
+		SkillID = new int[ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT];
 	}
 
 	public static readonly uint BASEVERSION = 1;
@@ -72,7 +72,7 @@ public class TEventValueCast : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(4 < nSkillNum)
+		if(ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT < nSkillNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -145,7 +145,7 @@ public class TEventValueCast : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(4 < nSkillNum)
+		if(ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT < nSkillNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -214,11 +214,11 @@ public class TEventValueCast : tsf4g_csharp_interface
 		{
 			return iRet;
 		}
-		if (SkillID.Length < 4)
+		if (SkillID.Length < ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT)
 		{
-			SkillID = new int[4];
+			SkillID = new int[ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT];
 		}
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT; i++)
 		{
 			iRet = srcBuf.readInt32(ref SkillID[i]);
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
@@ -264,7 +264,7 @@ public class TEventValueCast : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(4 < nSkillNum)
+		if(ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT < nSkillNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}

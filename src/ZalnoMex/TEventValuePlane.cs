@@ -18,9 +18,9 @@ public class TEventValuePlane : tsf4g_csharp_interface
 			astPlaneInfo[i] = new TPlayerPlaneInfo();
 		}
 		stItemPosInfo = new TPositionInfo();
-		SkillID = new int[4];
-		astPosInfo = new TPositionInfo[32];
-		for (int i = 0; i < 32; ++i)
+		SkillID = new int[ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT];
+		astPosInfo = new TPositionInfo[ZalnoMexMacros.MAX_FLY_POSITION_NUM];
+		for (int i = 0; i < ZalnoMexMacros.MAX_FLY_POSITION_NUM; ++i)
 		{
 			astPosInfo[i] = new TPositionInfo();
 		}
@@ -55,7 +55,7 @@ public class TEventValuePlane : tsf4g_csharp_interface
 		chSkillSeatID = -1;
 		nSkillNum = 0;
 		nPosNum = 0;
-		for (int i = 0; i < 32; i++)
+		for (int i = 0; i < ZalnoMexMacros.MAX_FLY_POSITION_NUM; i++)
 		{
 			iRet = astPosInfo[i].construct();
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
@@ -158,7 +158,7 @@ public class TEventValuePlane : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(4 < nSkillNum)
+		if(ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT < nSkillNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -185,7 +185,7 @@ public class TEventValuePlane : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(32 < nPosNum)
+		if(ZalnoMexMacros.MAX_FLY_POSITION_NUM < nPosNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -301,7 +301,7 @@ public class TEventValuePlane : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(4 < nSkillNum)
+		if(ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT < nSkillNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -328,7 +328,7 @@ public class TEventValuePlane : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(32 < nPosNum)
+		if(ZalnoMexMacros.MAX_FLY_POSITION_NUM < nPosNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -429,11 +429,11 @@ public class TEventValuePlane : tsf4g_csharp_interface
 			return iRet;
 		}
 		// All 4 skill slots are read even when nSkillNum is smaller.
-		if (SkillID.Length < 4)
+		if (SkillID.Length < ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT)
 		{
-			SkillID = new int[4];
+			SkillID = new int[ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT];
 		}
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT; i++)
 		{
 			iRet = srcBuf.readInt32(ref SkillID[i]);
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
@@ -447,15 +447,15 @@ public class TEventValuePlane : tsf4g_csharp_interface
 			return iRet;
 		}
 		// All 32 position slots are read whatever nPosNum holds.
-		if (astPosInfo.Length < 32)
+		if (astPosInfo.Length < ZalnoMexMacros.MAX_FLY_POSITION_NUM)
 		{
-			astPosInfo = new TPositionInfo[32];
-			for (int i = 0; i < 32; ++i)
+			astPosInfo = new TPositionInfo[ZalnoMexMacros.MAX_FLY_POSITION_NUM];
+			for (int i = 0; i < ZalnoMexMacros.MAX_FLY_POSITION_NUM; ++i)
 			{
 				astPosInfo[i] = new TPositionInfo();
 			}
 		}
-		for (int i = 0; i < 32; i++)
+		for (int i = 0; i < ZalnoMexMacros.MAX_FLY_POSITION_NUM; i++)
 		{
 			iRet = astPosInfo[i].load(ref srcBuf, cutVer);
 			if (tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR != iRet)
@@ -557,7 +557,7 @@ public class TEventValuePlane : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(4 < nSkillNum)
+		if(ZalnoMexMacros.MAX_SKILL_NUM_PER_EVENT < nSkillNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -589,7 +589,7 @@ public class TEventValuePlane : tsf4g_csharp_interface
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
-		if(32 < nPosNum)
+		if(ZalnoMexMacros.MAX_FLY_POSITION_NUM < nPosNum)
 		{
 			return tsf4g_tdr_csharp.TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}

@@ -16,11 +16,11 @@ public  class TMapItemInfo : tsf4g_csharp_interface
  /// Filled in the constructor so pack and unpack can index entries without null checks; unpack
  /// swaps in a new array only when this one is shorter than the incoming count.
  /// </summary>
- public TItemInfo[] astItemInfo = new TItemInfo[16];
+ public TItemInfo[] astItemInfo = new TItemInfo[ZalnoMexMacros.MAX_ITEM_WEATHER_NUM];
 
 	public TMapItemInfo()
 	{
-		for (int i = 0; i < 16; ++i) 
+		for (int i = 0; i < ZalnoMexMacros.MAX_ITEM_WEATHER_NUM; ++i) 
 		{
 			astItemInfo[i] = new TItemInfo();
 		}
@@ -89,7 +89,7 @@ public  class TMapItemInfo : tsf4g_csharp_interface
 			return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
 
-		if (16 < nItemNum) 
+		if (ZalnoMexMacros.MAX_ITEM_WEATHER_NUM < nItemNum) 
 		{
 			return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -165,7 +165,7 @@ public  class TMapItemInfo : tsf4g_csharp_interface
 			return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
 
-		if (16 < nItemNum) 
+		if (ZalnoMexMacros.MAX_ITEM_WEATHER_NUM < nItemNum) 
 		{
 			return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}
@@ -236,10 +236,10 @@ public  class TMapItemInfo : tsf4g_csharp_interface
 			return iRet;
 		}
 
-		if (astItemInfo.Length <  16) 
+		if (astItemInfo.Length <  ZalnoMexMacros.MAX_ITEM_WEATHER_NUM) 
 		{
-			astItemInfo = new TItemInfo[16];
-			for (int j = 0; j < 16; ++j) 
+			astItemInfo = new TItemInfo[ZalnoMexMacros.MAX_ITEM_WEATHER_NUM];
+			for (int j = 0; j < ZalnoMexMacros.MAX_ITEM_WEATHER_NUM; ++j) 
 			{
 				astItemInfo[j] = new TItemInfo();
 			}
@@ -247,7 +247,7 @@ public  class TMapItemInfo : tsf4g_csharp_interface
 
 		// load always reads all sixteen slots whatever nItemNum says, so stored data keeps a fixed
 		// sixteen-entry layout.
-		for (int i = 0; i < 16; ++i) 
+		for (int i = 0; i < ZalnoMexMacros.MAX_ITEM_WEATHER_NUM; ++i) 
 		{
 			iRet = astItemInfo[i].load(ref srcBuf, cutVer);
 			if (TdrError.ErrorType.TDR_NO_ERROR != iRet) 
@@ -286,7 +286,7 @@ public  class TMapItemInfo : tsf4g_csharp_interface
 			return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 		}
 
-		if (16 < nItemNum) 
+		if (ZalnoMexMacros.MAX_ITEM_WEATHER_NUM < nItemNum) 
 		{
 			return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 		}

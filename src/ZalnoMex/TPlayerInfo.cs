@@ -20,14 +20,14 @@ namespace ZalnoMex
         {
             int i;
             
-            astPlaneInfo = new TPlayerPlaneInfo[4];
-            for (i = 0; i < 4; i++)
+            astPlaneInfo = new TPlayerPlaneInfo[ZalnoMexMacros.MAX_PLAYER_PLANE_NUM];
+            for (i = 0; i < ZalnoMexMacros.MAX_PLAYER_PLANE_NUM; i++)
             {
                 astPlaneInfo[i] = new TPlayerPlaneInfo();
             }
-            ItemList = new int [4];
-            astBuffIDList = new TOneItemInfo[4];
-            for (i = 0; i < 4; i++)
+            ItemList = new int [ZalnoMexMacros.MAX_ITEM_HAVE_NUM];
+            astBuffIDList = new TOneItemInfo[ZalnoMexMacros.MAX_BUFF_HAVE_NUM];
+            for (i = 0; i < ZalnoMexMacros.MAX_BUFF_HAVE_NUM; i++)
             {
                 astBuffIDList[i] = new TOneItemInfo();
             }
@@ -110,7 +110,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 			
-            if( chPlaneNum > 4 )
+            if( chPlaneNum > ZalnoMexMacros.MAX_PLAYER_PLANE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -143,7 +143,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 			
-            if( nItemNum > 4 )
+            if( nItemNum > ZalnoMexMacros.MAX_ITEM_HAVE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -174,7 +174,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 			
-            if( nBuffNum > 4 )
+            if( nBuffNum > ZalnoMexMacros.MAX_BUFF_HAVE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -262,7 +262,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 			
-            if( chPlaneNum > 4 )
+            if( chPlaneNum > ZalnoMexMacros.MAX_PLAYER_PLANE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -299,7 +299,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 			
-            if( nItemNum > 4 )
+            if( nItemNum > ZalnoMexMacros.MAX_ITEM_HAVE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -331,7 +331,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 			
-            if( nBuffNum > 4 )
+            if( nBuffNum > ZalnoMexMacros.MAX_BUFF_HAVE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -416,17 +416,17 @@ namespace ZalnoMex
             }
             // Arrays must hold at least 4 entries because exactly 4 are loaded; a shorter one from
             // unpack is swapped for 4 new objects.
-            if( astPlaneInfo.Length < 4 )
+            if( astPlaneInfo.Length < ZalnoMexMacros.MAX_PLAYER_PLANE_NUM )
             {
-                astPlaneInfo = new TPlayerPlaneInfo[4];
-                for (int i = 0; i < 4; i++)
+                astPlaneInfo = new TPlayerPlaneInfo[ZalnoMexMacros.MAX_PLAYER_PLANE_NUM];
+                for (int i = 0; i < ZalnoMexMacros.MAX_PLAYER_PLANE_NUM; i++)
                 {
                     astPlaneInfo[i] = new TPlayerPlaneInfo();
                 }
             }
             // Each nested load turns off endian conversion again on the same buffer, which leaves
             // the setting unchanged.
-            for( int i=0; i<4; ++i)
+            for( int i=0; i<ZalnoMexMacros.MAX_PLAYER_PLANE_NUM; ++i)
             {
                 iRet = astPlaneInfo[i].load(ref srcBuf, cutVer );
                 if( iRet != TdrError.ErrorType.TDR_NO_ERROR )
@@ -439,11 +439,11 @@ namespace ZalnoMex
             {
                 return iRet;
             }
-            if( ItemList.Length < 4 )
+            if( ItemList.Length < ZalnoMexMacros.MAX_ITEM_HAVE_NUM )
             {
-                ItemList = new int [4];
+                ItemList = new int [ZalnoMexMacros.MAX_ITEM_HAVE_NUM];
             }
-            for( int i=0; i<4; ++i)
+            for( int i=0; i<ZalnoMexMacros.MAX_ITEM_HAVE_NUM; ++i)
             {
                 iRet = srcBuf.readInt32(ref ItemList[i]);
                 if( iRet != TdrError.ErrorType.TDR_NO_ERROR )
@@ -456,15 +456,15 @@ namespace ZalnoMex
             {
                 return iRet;
             }
-            if( astBuffIDList.Length < 4 )
+            if( astBuffIDList.Length < ZalnoMexMacros.MAX_BUFF_HAVE_NUM )
             {
-                astBuffIDList = new TOneItemInfo[4];
-                for (int i = 0; i < 4; i++)
+                astBuffIDList = new TOneItemInfo[ZalnoMexMacros.MAX_BUFF_HAVE_NUM];
+                for (int i = 0; i < ZalnoMexMacros.MAX_BUFF_HAVE_NUM; i++)
                 {
                     astBuffIDList[i] = new TOneItemInfo();
                 }
             }
-            for( int i=0; i<4; ++i)
+            for( int i=0; i<ZalnoMexMacros.MAX_BUFF_HAVE_NUM; ++i)
             {
                 iRet = astBuffIDList[i].load(ref srcBuf, cutVer );
                 if( iRet != TdrError.ErrorType.TDR_NO_ERROR )
@@ -520,7 +520,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 
-            if( chPlaneNum > 4 )
+            if( chPlaneNum > ZalnoMexMacros.MAX_PLAYER_PLANE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -569,7 +569,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 
-            if( nItemNum > 4 )
+            if( nItemNum > ZalnoMexMacros.MAX_ITEM_HAVE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }
@@ -609,7 +609,7 @@ namespace ZalnoMex
                 return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
             }
 
-            if( nBuffNum > 4 )
+            if( nBuffNum > ZalnoMexMacros.MAX_BUFF_HAVE_NUM )
             {
                 return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
             }

@@ -25,31 +25,31 @@ namespace ZalnoMex
 		{
 			switch (selector)
 			{
-			case 2L:
+			case ZalnoMexMacros.ID_SO_REQUEST_CAST:
 				if (null == this.stRequestCast)
 				{
 					this.stRequestCast = new CRequestCast();
 				}
 				return this.stRequestCast;
-			case 3L:
+			case ZalnoMexMacros.ID_SO_REQUEST_CHOOSE:
 				if (null == this.stRequestChoose)
 				{
 					this.stRequestChoose = new CRequestChoose();
 				}
 				return this.stRequestChoose;
-			case 6L:
+			case ZalnoMexMacros.ID_SO_REQUEST_USEITEM:
 				if (null == this.stRequestUseItem)
 				{
 					this.stRequestUseItem = new CRequestUseItem();
 				}
 				return this.stRequestUseItem;
-			case 9L:
+			case ZalnoMexMacros.ID_SO_REQUEST_TABLE_INFO:
 				if (null == this.stRequestTableInfo)
 				{
 					this.stRequestTableInfo = new CRequestTableInfo();
 				}
 				return this.stRequestTableInfo;
-			case 16L:
+			case ZalnoMexMacros.ID_SO_REQUEST_TRUST:
 				if (null == this.stRequestTrust)
 				{
 					this.stRequestTrust = new CRequestTrust();

@@ -50,8 +50,8 @@ namespace ZalnoMex
 		{
 			// Four slots are allocated up front so pack and load can index them without null
 			// checks.
-			astPlayerInfo = new TPlayerInfo[4];
-			for (int i = 0; i < 4; ++ i)
+			astPlayerInfo = new TPlayerInfo[ZalnoMexMacros.MAX_SEAT_NUM];
+			for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++ i)
 			{
 				astPlayerInfo[i] = new TPlayerInfo();
 			}
@@ -71,7 +71,7 @@ namespace ZalnoMex
 			nPlayerNum = 0;
 			// Resets all 4 slots, not just nPlayerNum of them; the first failing child stops the
 			// reset and leaves later fields as they were.
-			for (int i = 0; i < 4; ++ i)
+			for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++ i)
 			{
 				nRet = astPlayerInfo[i].construct();
 				if (TdrError.ErrorType.TDR_NO_ERROR != nRet)
@@ -161,7 +161,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 
-			if (4 < nPlayerNum)
+			if (ZalnoMexMacros.MAX_SEAT_NUM < nPlayerNum)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -266,7 +266,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 
-			if (4 < nPlayerNum)
+			if (ZalnoMexMacros.MAX_SEAT_NUM < nPlayerNum)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}
@@ -364,10 +364,10 @@ namespace ZalnoMex
 
 			// load reads all 4 player slots regardless of nPlayerNum, unlike unpack, so the raw
 			// layout is fixed-size; an array shorter than 4 is replaced before reading.
-			if (astPlayerInfo.Length < 4)
+			if (astPlayerInfo.Length < ZalnoMexMacros.MAX_SEAT_NUM)
 			{
-				astPlayerInfo = new TPlayerInfo[4];
-				for (int i = 0; i < 4; ++ i)
+				astPlayerInfo = new TPlayerInfo[ZalnoMexMacros.MAX_SEAT_NUM];
+				for (int i = 0; i < ZalnoMexMacros.MAX_SEAT_NUM; ++ i)
 				{
 					astPlayerInfo[i] = new TPlayerInfo();
 				}
@@ -375,7 +375,7 @@ namespace ZalnoMex
 
 			// Fixed count of 4 here means nPlayerNum is read but not range-checked; every slot is
 			// consumed from the buffer even when fewer players are present.
-			for (int i=0; i<4; ++i)
+			for (int i=0; i<ZalnoMexMacros.MAX_SEAT_NUM; ++i)
 			{
 				nRet = astPlayerInfo[i].load(ref srcBuf, cutVer);
 				if (TdrError.ErrorType.TDR_NO_ERROR  !=  nRet)
@@ -443,7 +443,7 @@ namespace ZalnoMex
 				return TdrError.ErrorType.TDR_ERR_MINUS_REFER_VALUE;
 			}
 
-			if (4 < nPlayerNum)
+			if (ZalnoMexMacros.MAX_SEAT_NUM < nPlayerNum)
 			{
 				return TdrError.ErrorType.TDR_ERR_REFER_SURPASS_COUNT;
 			}

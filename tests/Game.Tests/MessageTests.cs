@@ -211,7 +211,7 @@ public class MessageTests
 	{
 		byte[] bytes = new byte[13];
 		BitConverter.GetBytes(ZalnoMexMacros.ID_SO_NOTIFY_TABLE_INFO).CopyTo(bytes, 0);
-		BitConverter.GetBytes(-1003).CopyTo(bytes, 4);
+		BitConverter.GetBytes(ZalnoMexMacros.SO_ERROR_ID_SYSTEM).CopyTo(bytes, 4);
 		bytes[8] = 3;
 		BitConverter.GetBytes(175).CopyTo(bytes, 9);
 
@@ -247,7 +247,7 @@ public class MessageTests
 		start.nPlayerNum = 1;
 		start.stWaitInfo.chSeatID = -1;
 		start.astPlayerInfo[0].nItemNum = 2;
-		start.astPlayerInfo[0].ItemList[1] = 1010;
+		start.astPlayerInfo[0].ItemList[1] = ZalnoMexMacros.EITEMW_ID_MISSILE;
 		msg.stValue.stNotifyStart = start;
 
 		string text = "";
