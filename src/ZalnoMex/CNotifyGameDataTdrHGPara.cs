@@ -94,7 +94,7 @@ namespace ZalnoMex
         /// <summary>
         /// Expects the frame that Encode produces. The first two bytes are skipped as the prefix,
         /// and the rest (size - 2 bytes) is unpacked into this object. The consumed byte count is
-        /// not reported. size must be at least 2, or the array length goes negative.
+        /// not reported. size must be at least 2, or the length handed to unpack goes negative.
         /// </summary>
         public TdrError.ErrorType Decode(ref byte[] buffer, int size)
         {

@@ -109,7 +109,7 @@ namespace ZalnoMex
 			}
 			
 			
-			// The three count bytes go out before the count is checked, so a bad count fails with
+			// The three header bytes go out before the count is checked, so a bad count fails with
 			// bytes already in destBuf.
 			iRet = destBuf.writeInt8(this.chSeatID);
 			if (iRet != TdrError.ErrorType.TDR_NO_ERROR)
